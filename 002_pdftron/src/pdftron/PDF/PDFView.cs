@@ -1,0 +1,100 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace pdftron.PDF
+{
+	public class PDFView : Control
+	{
+		internal unsafe PDFTRON.PDF.PDFView* mp_imp;
+		internal unsafe DrawTimer* mp_draw_timer;
+		internal PDFDoc mp_keep_alive1;
+		internal Object mp_keep_alive2;
+
+		internal int _scroll_pix_inc;
+		internal int _width;
+		internal int _height;
+		internal int _stride;
+		internal bool _panning;
+		internal int _ms_cur_x;
+		internal int _ms_cur_y;
+		internal unsafe bk* _gcroot_error_proc;
+		internal bool disposed;
+
+		public PDFDoc GetDoc()
+		{
+			return (mp_keep_alive1);
+		}
+		public enum PagePresentationMode {
+			e_single_page = 1,
+			e_single_continuous = 2,
+			e_facing = 3,
+			e_facing_continuous = 4
+		};
+		public enum PageViewMode {
+			e_fit_page = 0,
+			e_fit_width = 1,
+			e_zoom = 2
+		};
+
+		/// <summary>
+		/// Shared teardown: with disposing false only native resources are released; the disposed
+		/// flag makes repeated calls do nothing.
+		/// </summary>
+		internal unsafe void Close(
+		[MarshalAs(UnmanagedType.U1)]
+		 bool disposing)
+		{
+			if (!disposed) {
+				if (disposing) {
+					Dispose();
+
+					if (Module.s_terminated == 0) {
+						bk* errorproc = _gcroot_error_proc; if (errorproc != null) Module.mo(errorproc, (uint)1);
+					}
+				}
+
+				// Native frees are skipped once the module reports termination, but the pointers
+				// are still nulled below.
+				if (Module.s_terminated == 0) {
+					// Clean up native resources
+					PDFTRON.PDF.PDFView* view = mp_imp;
+					if (view != null) {
+						Module.yr(view);
+						Module.delete(view);
+					}
+
+					if (Module.s_terminated == 0)
+						Module.delete(mp_draw_timer);
+				}
+
+				// Nulling pointers and references marks them released so no later call touches
+				// freed memory or keeps the document alive.
+				mp_imp = null;
+				mp_draw_timer = null;
+				mp_keep_alive1 = null;
+				mp_keep_alive2 = null;
+			}
+			disposed = true;
+		}
+
+		public void Close()
+		{
+			// Keeps this control and both kept-alive objects reachable until teardown starts.
+			GC.KeepAlive(this);
+			GC.KeepAlive(mp_keep_alive1);
+			GC.KeepAlive(mp_keep_alive2);
+
+			Close(true);
+			GC.SuppressFinalize(this);
+		}
+
+		public void __dtor()
+		{
+			GC.SuppressFinalize(this);
+			Dispose(false);
+		}
+	}
+
+	public delegate void PDFViewErrorDelegate(String message);
+}
