@@ -6,6 +6,10 @@ using System.Runtime.InteropServices;
 internal partial class Module
 {
     /// <summary>
+    /// Nonzero once the module is shutting down; native frees are skipped from then on.
+    /// </summary>
+    internal static int s_terminated;
+    /// <summary>
     /// Resets a wide string to the empty inline state: capacity 7, length 0, terminator at the
     /// inline buffer.
     /// </summary>

@@ -2,9 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using pdftron.Common;
 using pdftron.Filters;
-using pdftron.FDF;
 using pdftron.SDF;
-using pdftron.PDF.Annots;
 using System.Collections;
 using System.Drawing;
 
@@ -88,6 +86,12 @@ public unsafe SDF.Obj GetSDFObj()
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	// Over an SDF object that it does not own: frees nothing.
+	internal unsafe void Finalize()
+	{
+		mp_obj = null;
+	}
 };
 
 /// <summary>
@@ -133,6 +137,27 @@ public partial class ColorPt
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	/// <summary>
+	/// Creates a colour point with every component 0.
+	/// </summary>
+	public unsafe ColorPt()
+	{
+		mp_cpt = Module.New<PDFTRON.PDF.ColorPt>();
+	}
+
+	internal static unsafe void op_Assign(ColorPt l, ColorPt r)
+	{
+		*l.mp_cpt = *r.mp_cpt;
+		GC.KeepAlive(l);
+		GC.KeepAlive(r);
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_cpt);
+		mp_cpt = null;
 	}
 };
 
@@ -189,6 +214,20 @@ public partial class ColorSpace
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	/// <summary>
+	/// Create a ColorSpace using the existing color space object.
+	/// </summary>
+	public static unsafe ColorSpace Create(SDF.Obj cs_obj)
+	{
+		return new ColorSpace(cs_obj.mp_imp, cs_obj.mp_keep_alive);
+	}
+
+	// Over an SDF object that it does not own: frees nothing.
+	internal unsafe void Finalize()
+	{
+		mp_obj = null;
 	}
 };
 
@@ -253,6 +292,12 @@ public unsafe pdftron.SDF.Obj GetSDFObj() { return (mp_obj != null)? new pdftron
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	// Over an SDF object that it does not own: frees nothing.
+	internal unsafe void Finalize()
+	{
+		mp_obj = null;
+	}
 }; // Shading
 
 /// <summary>
@@ -268,6 +313,12 @@ public partial class FontCharCodeIterator
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_itr);
+		mp_itr = null;
 	}
 }; // CharCodeIterator class
 
@@ -390,6 +441,12 @@ public static unsafe Font Create(	SDF.Obj font_dict)
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	// Over an SDF object that it does not own: frees nothing.
+	internal unsafe void Finalize()
+	{
+		mp_obj = null;
+	}
 }; // Font class
 
 /// <summary>
@@ -495,6 +552,20 @@ public partial class CharData
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	/// <summary>
+	/// Creates character data with every field 0.
+	/// </summary>
+	public unsafe CharData()
+	{
+		mp_imp = Module.New<PDFTRON.PDF.CharData>();
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_imp);
+		mp_imp = null;
+	}
 }; // CharData
 
 /// <summary>
@@ -540,6 +611,12 @@ public partial class CharIterator
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_itr);
+		mp_itr = null;
+	}
 };
 
 /// <summary>
@@ -581,6 +658,12 @@ public partial class GSChangesIterator
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_itr);
+		mp_itr = null;
 	}
 };
 
@@ -737,6 +820,79 @@ public static Image CreateSoftMask(pdftron.SDF.Doc doc,
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	/// <summary>
+	/// Creates a new image from raw data in a buffer; see the overload without encoder_hints.
+	/// </summary>
+	public static unsafe Image Create(pdftron.SDF.Doc doc, System.Byte[] image_data, int width, int height, int bpc, ColorSpace color_space, SDF.Obj encoder_hints)
+	{
+		fixed (byte* data = image_data)
+			return new Image { mp_imp = Module.ImageCreate(doc.mp_doc, data, (uint)image_data.Length, width, height, bpc), mp_keep_alive = doc };
+	}
+
+	/// <summary>
+	/// Creates a new image from raw data in a filter; see the overload without encoder_hints.
+	/// </summary>
+	public static unsafe Image Create(pdftron.SDF.Doc doc, pdftron.Filters.FilterReader image_data, int width, int height, int bpc, ColorSpace color_space, SDF.Obj encoder_hints)
+	{
+		Image image = new Image { mp_imp = Module.ImageCreate(doc.mp_doc, image_data.mp_filter, width, height, bpc), mp_keep_alive = doc };
+		GC.KeepAlive(image_data);
+		return image;
+	}
+
+	/// <summary>
+	/// Creates a new image from a Windows Bitmap; see the overload without encoder_hints.
+	/// </summary>
+	public static unsafe Image Create(pdftron.SDF.Doc doc, System.Drawing.Bitmap bitmap, SDF.Obj encoder_hints)
+	{
+		return new Image { mp_imp = Module.ImageCreate(doc.mp_doc, bitmap), mp_keep_alive = doc };
+	}
+
+	/// <summary>
+	/// Creates a new image from an image file; see the overload without encoder_hints.
+	/// </summary>
+	public static Image Create(pdftron.SDF.Doc doc, System.String filename, SDF.Obj encoder_hints)
+	{
+		using (Bitmap bitmap = new Bitmap(filename))
+			return Create(doc, bitmap, encoder_hints);
+	}
+
+	/// <summary>
+	/// Creates an image mask, 1 bit per pixel, from raw data in a filter.
+	/// </summary>
+	public static Image CreateImageMask(pdftron.SDF.Doc doc, pdftron.Filters.FilterReader image_data, int width, int height, SDF.Obj encoder_hints)
+	{ return Create(doc, image_data, width, height, 1, null, encoder_hints); }
+
+	/// <summary>
+	/// Creates an image mask, 1 bit per pixel, from raw data in a buffer.
+	/// </summary>
+	public static Image CreateImageMask(pdftron.SDF.Doc doc, System.Byte[] image_data, int width, int height, SDF.Obj encoder_hints)
+	{ return Create(doc, image_data, width, height, 1, null, encoder_hints); }
+
+	/// <summary>
+	/// Creates a soft-mask image from raw data in a filter.
+	/// </summary>
+	public static Image CreateSoftMask(pdftron.SDF.Doc doc, pdftron.Filters.FilterReader image_data, int width, int height, int bpc, SDF.Obj encoder_hints)
+	{ return Create(doc, image_data, width, height, bpc, null, encoder_hints); }
+
+	/// <summary>
+	/// Creates a soft-mask image from raw data in a buffer.
+	/// </summary>
+	public static Image CreateSoftMask(pdftron.SDF.Doc doc, System.Byte[] image_data, int width, int height, int bpc, SDF.Obj encoder_hints)
+	{ return Create(doc, image_data, width, height, bpc, null, encoder_hints); }
+
+	internal static unsafe void op_Assign(Image l, Image r)
+	{
+		*l.mp_imp = *r.mp_imp;
+		GC.KeepAlive(l);
+		GC.KeepAlive(r);
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_imp);
+		mp_imp = null;
+	}
 }; // Image class
 
 /// <summary>
@@ -828,6 +984,12 @@ public partial class ElementReader
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	internal unsafe void Finalize()
+	{
+		if (mp_imp != null) Module.DeleteElementReader(mp_imp, 1);
+		mp_imp = null;
+	}
 }; // ElementReader class
 
 /// <summary>
@@ -849,6 +1011,12 @@ public partial class ElementWriter
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	internal unsafe void Finalize()
+	{
+		if (mp_imp != null) Module.DeleteElementWriter(mp_imp, 1);
+		mp_imp = null;
 	}
 }; // ElementWriter class
 
@@ -878,6 +1046,12 @@ public partial class ElementBuilder
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	internal unsafe void Finalize()
+	{
+		if (mp_imp != null) Module.DeleteElementBuilder(mp_imp, 1);
+		mp_imp = null;
+	}
 };
 
 
@@ -896,6 +1070,15 @@ public partial class Image2RGB : pdftron.Filters.Filter
 		// through a Filter reference runs the base version, not this one.
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	/// <summary>
+	/// A filter that yields the samples of the image as RGB bytes.
+	/// </summary>
+	public unsafe Image2RGB(Image image)
+	{
+		mp_imp = Module.Image2RGBCreate(image.mp_imp);
+		GC.KeepAlive(image);
 	}
 }
 
@@ -1078,6 +1261,27 @@ public partial class Date
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	/// <summary>
+	/// Creates a date with every field 0.
+	/// </summary>
+	public unsafe Date()
+	{
+		mp_imp = Module.New<PDFTRON.PDF.Date>();
+	}
+
+	internal static unsafe void op_Assign(Date l, Date r)
+	{
+		*l.mp_imp = *r.mp_imp;
+		GC.KeepAlive(l);
+		GC.KeepAlive(r);
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_imp);
+		mp_imp = null;
+	}
 }; // Date
 
 /// <summary>
@@ -1115,6 +1319,12 @@ public partial class PatternColor
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	internal unsafe void Finalize()
+	{
+		if (mp_imp != null) Module.DeletePatternColor(mp_imp, 1);
+		mp_imp = null;
 	}
 }; // PatternColor class
 
@@ -1187,6 +1397,28 @@ public static FileSpec Create(pdftron.SDF.Doc doc, System.String path) { return 
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	/// <summary>
+	/// Create a File Specification based on a path; the file is embedded in the document when
+	/// embed is true.
+	/// </summary>
+	public static unsafe FileSpec Create(pdftron.SDF.Doc doc, System.String path, bool embed)
+	{
+		return new FileSpec { mp_imp = Module.FileSpecCreate(doc.mp_doc, path, embed), mp_keep_alive = doc };
+	}
+
+	internal static unsafe void op_Assign(FileSpec l, FileSpec r)
+	{
+		*l.mp_imp = *r.mp_imp;
+		GC.KeepAlive(l);
+		GC.KeepAlive(r);
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_imp);
+		mp_imp = null;
+	}
 }; // FileSpec
 
 	
@@ -1223,6 +1455,28 @@ public partial class Destination
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	/// <summary>
+	/// Creates a destination over an existing destination object.
+	/// </summary>
+	public unsafe Destination(SDF.Obj in_obj)
+	{
+		mp_imp = Module.NewHandle<PDFTRON.PDF.Destination>(in_obj.mp_imp);
+		mp_keep_alive = in_obj.mp_keep_alive;
+	}
+
+	internal static unsafe void op_Assign(Destination l, Destination r)
+	{
+		*l.mp_imp = *r.mp_imp;
+		GC.KeepAlive(l);
+		GC.KeepAlive(r);
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_imp);
+		mp_imp = null;
 	}
 }; // Destination
 
@@ -1301,6 +1555,28 @@ public partial class Action
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	/// <summary>
+	/// Creates an action over an existing action dictionary.
+	/// </summary>
+	public unsafe Action(SDF.Obj in_obj)
+	{
+		mp_imp = Module.NewHandle<PDFTRON.PDF.Action>(in_obj.mp_imp);
+		mp_keep_alive = in_obj.mp_keep_alive;
+	}
+
+	internal static unsafe void op_Assign(Action l, Action r)
+	{
+		*l.mp_imp = *r.mp_imp;
+		GC.KeepAlive(l);
+		GC.KeepAlive(r);
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_imp);
+		mp_imp = null;
+	}
 }; // Action
 
 
@@ -1352,6 +1628,28 @@ public partial class Bookmark
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	/// <summary>
+	/// Creates a bookmark over an existing outline item dictionary.
+	/// </summary>
+	public unsafe Bookmark(SDF.Obj in_obj)
+	{
+		mp_imp = Module.NewHandle<PDFTRON.PDF.Bookmark>(in_obj.mp_imp);
+		mp_keep_alive = in_obj.mp_keep_alive;
+	}
+
+	internal static unsafe void op_Assign(Bookmark l, Bookmark r)
+	{
+		*l.mp_imp = *r.mp_imp;
+		GC.KeepAlive(l);
+		GC.KeepAlive(r);
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_imp);
+		mp_imp = null;
 	}
 }; // Bookmark
 
@@ -1582,6 +1880,43 @@ public partial class Annot
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	/// <summary>
+	/// Creates an annotation over an existing annotation dictionary.
+	/// </summary>
+	public unsafe Annot(SDF.Obj in_obj)
+	{
+		mp_imp = Module.NewHandle<PDFTRON.PDF.Annot>(in_obj.mp_imp);
+		mp_keep_alive = in_obj.mp_keep_alive;
+	}
+
+	///<summary>Returns the annotation's appearance for the given state and, where given, appearance state name; null when it has none</summary>
+	public unsafe SDF.Obj GetAppearance(AnnotationState annot_state, string app_state)
+	{
+		PDFTRON.SDF.Obj* app = Module.AnnotGetAppearance(mp_imp, (int)annot_state, app_state);
+		GC.KeepAlive(this);
+		return (app != null) ? new SDF.Obj(app, mp_keep_alive) : null;
+	}
+
+	/// <summary>Sets the annotation's appearance for the given state and, where given, appearance state name</summary>
+	public unsafe void SetAppearance(SDF.Obj app_stream, AnnotationState annot_state, string app_state)
+	{
+		Module.AnnotSetAppearance(mp_imp, app_stream.mp_imp, (int)annot_state, app_state);
+		GC.KeepAlive(this);
+	}
+
+	internal static unsafe void op_Assign(Annot l, Annot r)
+	{
+		*l.mp_imp = *r.mp_imp;
+		GC.KeepAlive(l);
+		GC.KeepAlive(r);
+	}
+
+	internal unsafe void Finalize()
+	{
+		Module.delete(mp_imp);
+		mp_imp = null;
+	}
 }; // Annot
 
 /// <summary>
@@ -1665,6 +2000,35 @@ public partial class PDFRasterizer
 		GC.SuppressFinalize(this);
 		Finalize();
 	}
+
+	/// <summary>
+	/// Sets up a rasterizer of the given type.
+	/// </summary>
+	public unsafe void Init(Type type)
+	{
+		mp_imp = Module.New<PDFTRON.PDF.PDFRasterizer>();
+		mp_imp->type = (int)type;
+	}
+
+	/// <summary>
+	/// Rasterize a page at a given matrix, clipped by clip when it is not null; demult asks for
+	/// the colours to be divided by alpha.
+	/// </summary>
+	public unsafe void Rasterize( pdftron.PDF.Page page,
+		IntPtr in_out_image_buffer,  int width, int height,
+		int stride, pdftron.Common.Matrix2D device_mtx,
+		pdftron.PDF.Rect clip, bool demult)
+	{
+		PDFTRON.PDF.Rect box = (clip != null) ? clip.mp_rect : default(PDFTRON.PDF.Rect);
+		Module.PDFRasterizerRasterize(mp_imp, page.mp_page, (byte*)in_out_image_buffer, width, height, stride, device_mtx.mp_mtx, (clip != null) ? &box : null, demult);
+		GC.KeepAlive(this);
+	}
+
+	internal unsafe void Finalize()
+	{
+		if (mp_imp != null) Module.DeletePDFRasterizer(mp_imp, 1);
+		mp_imp = null;
+	}
 }; // PDFRasterizer class
 
 	/// <summary>
@@ -1691,6 +2055,29 @@ public partial class PDFDraw
 	{
 		GC.SuppressFinalize(this);
 		Finalize();
+	}
+
+	/// <summary>
+	/// Creates a PDFDraw.
+	/// </summary>
+	public unsafe PDFDraw()
+	{
+		mp_imp = Module.New<PDFTRON.PDF.PDFDraw>();
+	}
+
+	/// <summary>
+	/// Exports a PDF page to an image file with a given format, with the given encoder parameters.
+	/// </summary>
+	public unsafe void Export(Page page, string filename, string format, SDF.Obj encoder_params)
+	{
+		Module.PDFDrawExport(mp_imp, page.mp_page, filename, format);
+		GC.KeepAlive(this);
+	}
+
+	internal unsafe void Finalize()
+	{
+		if (mp_imp != null) Module.DeletePDFDraw(mp_imp, 1);
+		mp_imp = null;
 	}
 }; // PDFDraw class
 

@@ -21,6 +21,37 @@ namespace pdftron.PDF
 		internal unsafe bk* _gcroot_error_proc;
 		internal bool disposed;
 
+		/// <summary>
+		/// Creates the native view and its draw timer, which the view hands to OnRenderFinished.
+		/// </summary>
+		public unsafe PDFView()
+		{
+			mp_imp = Module.New<PDFTRON.PDF.PDFView>();
+			mp_draw_timer = Module.ConstructDrawTimer(Module.New<DrawTimer>());
+			// Only the low 32 bits of a window handle count.
+			mp_draw_timer->window = unchecked((int)(long)Handle);
+			Module.PDFViewSetRenderFinishedProc(mp_imp, Module.OnRenderFinished, mp_draw_timer);
+		}
+
+		/// <summary>
+		/// Shows the document; the view redraws when its render finishes.
+		/// </summary>
+		public unsafe void SetDoc(PDFDoc doc)
+		{
+			mp_keep_alive1 = doc;
+			Module.PDFViewSetDoc(mp_imp, (doc != null) ? doc.mp_doc : null);
+		}
+
+		/// <summary>
+		/// Sets the delegate that receives the errors that the view reports; null drops them.
+		/// </summary>
+		public unsafe void SetErrorReportHandler(PDFViewErrorDelegate error_proc)
+		{
+			bk* errorproc = _gcroot_error_proc; if (errorproc != null) Module.DeleteErrorDelegateHandle(errorproc, (uint)1);
+			_gcroot_error_proc = (error_proc != null) ? Module.ConstructErrorDelegateHandle(Module.New<bk>(), error_proc) : null;
+			Module.PDFViewSetErrorProc(mp_imp, Module.OnPDFViewError, _gcroot_error_proc);
+		}
+
 		public PDFDoc GetDoc()
 		{
 			return (mp_keep_alive1);
@@ -50,7 +81,7 @@ namespace pdftron.PDF
 					Dispose();
 
 					if (Module.s_terminated == 0) {
-						bk* errorproc = _gcroot_error_proc; if (errorproc != null) Module.mo(errorproc, (uint)1);
+						bk* errorproc = _gcroot_error_proc; if (errorproc != null) Module.DeleteErrorDelegateHandle(errorproc, (uint)1);
 					}
 				}
 
@@ -92,7 +123,7 @@ namespace pdftron.PDF
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Dispose(false);
+			Close(false);
 		}
 	}
 

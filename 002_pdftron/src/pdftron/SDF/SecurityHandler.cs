@@ -7,3 +7,14 @@ namespace pdftron.SDF
 	/// </summary>
 	public delegate SecurityHandler CreateDelegate(String name, Int32 key_len, Int32 enc_code);
 }
+
+namespace pdftron.SDF
+{
+	/// <summary>
+	/// A security handler, which controls the encryption of a document.
+	/// </summary>
+	public class SecurityHandler
+	{
+		internal unsafe PDFTRON.SDF.SecurityHandler* mp_imp;
+	}
+}
