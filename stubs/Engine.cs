@@ -210,6 +210,11 @@ internal partial class Module
 		return (proc != null) ? GCHandle.ToIntPtr(GCHandle.Alloc(proc)) : IntPtr.Zero;
 	}
 
+	static T Held<T>(IntPtr held)
+	{
+		return (T)GCHandle.FromIntPtr(held).Target;
+	}
+
 	static void Release(IntPtr held)
 	{
 		if (held != IntPtr.Zero) GCHandle.FromIntPtr(held).Free();
@@ -240,7 +245,7 @@ internal partial class Module
 			if (view->error_proc != IntPtr.Zero)
 			{
 				IntPtr message = Marshal.StringToHGlobalAnsi("PDFView: no document to show");
-				((ErrorProc)GCHandle.FromIntPtr(view->error_proc).Target)((sbyte*)message, view->error_data);
+				Held<ErrorProc>(view->error_proc)((sbyte*)message, view->error_data);
 				Marshal.FreeHGlobal(message);
 			}
 			return;
@@ -250,7 +255,7 @@ internal partial class Module
 		timer[1] = SetTimer(*(HWND__**)timer, 1u, 50u, RedrawTimerProc);
 		timer[2] = GetTickCount();
 		if (view->render_finished != IntPtr.Zero)
-			((RenderFinishedProc)GCHandle.FromIntPtr(view->render_finished).Target)(view->render_data, false);
+			Held<RenderFinishedProc>(view->render_finished)(view->render_data, false);
 	}
 
 	public unsafe static void yr(PDFTRON.PDF.PDFView* self)

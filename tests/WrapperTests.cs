@@ -204,14 +204,14 @@ public unsafe class WrapperTests
 	}
 
 	// Rasterizes a 4 x 2 point page into a 6 x 4 buffer of 0x11 with a stride of 28 bytes; the
-	// matrix moves the page one pixel right and flips it into rows 1 and 2.
-	static byte[] Rasterize(PDFRasterizer rasterizer, pdftron.PDF.Rect clip)
+	// matrix moves the page right by shift pixels and flips it into rows 1 and 2.
+	static byte[] Rasterize(PDFRasterizer rasterizer, double shift, pdftron.PDF.Rect clip)
 	{
 		byte[] buffer = new byte[28 * 4];
 		for (int i = 0; i < buffer.Length; i++) buffer[i] = 0x11;
 		GCHandle pin = GCHandle.Alloc(buffer, GCHandleType.Pinned);
 		var page = new Page(new pdftron.PDF.Rect(0, 0, 4, 2));
-		var mtx = new Matrix2D(1, 0, 0, -1, 1, 3);
+		var mtx = new Matrix2D(1, 0, 0, -1, shift, 3);
 		if (clip == null)
 			rasterizer.Rasterize(page, pin.AddrOfPinnedObject(), 6, 4, 28, mtx);
 		else
@@ -233,15 +233,10 @@ public unsafe class WrapperTests
 	[Fact]
 	public void RasterizePaintsThePageWithinMatrixClipAndBuffer()
 	{
-		AssertWhite(Rasterize(new PDFRasterizer(), null), 1, 5);
-		AssertWhite(Rasterize(new PDFRasterizer(PDFRasterizer.Type.e_GDIPlus), new pdftron.PDF.Rect(2, 0, 3, 9)), 2, 3);
-		// a page moved past the right edge is cut by the buffer
-		byte[] buffer = new byte[28 * 4];
-		GCHandle pin = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-		new PDFRasterizer().Rasterize(new Page(new pdftron.PDF.Rect(0, 0, 4, 2)), pin.AddrOfPinnedObject(), 6, 4, 28, new Matrix2D(1, 0, 0, -1, 4, 3));
-		pin.Free();
-		Assert.Equal(0xFF, buffer[28 + 5 * 4]);
-		Assert.Equal(0, buffer[28 + 6 * 4]);
+		AssertWhite(Rasterize(new PDFRasterizer(), 1, null), 1, 5);
+		AssertWhite(Rasterize(new PDFRasterizer(PDFRasterizer.Type.e_GDIPlus), 1, new pdftron.PDF.Rect(2, 0, 3, 9)), 2, 3);
+		// a page moved past the right edge is cut by the buffer, the stride's padding left as it was
+		AssertWhite(Rasterize(new PDFRasterizer(), 4, null), 4, 6);
 	}
 
 	[Fact]
