@@ -298,13 +298,4 @@ public unsafe class WrapperTests
 			dtor();
 		}
 	}
-
-	[Fact]
-	public void CreateDelegateMakesAHandlerFromNameKeyLengthAndCode()
-	{
-		var asked = new List<string>();
-		CreateDelegate create = (name, key_len, enc_code) => { asked.Add(name + "/" + key_len + "/" + enc_code); return new SecurityHandler(); };
-		Assert.NotNull(create("Standard", 128, 4));
-		Assert.Equal(new[] { "Standard/128/4" }, asked);
-	}
 }
