@@ -50,14 +50,20 @@ namespace MelvoRix
 				// header changes once the body stream is open.
 				myWebRequest.ContentLength = array.Length;
 				System.IO.BinaryWriter writer = new System.IO.BinaryWriter(myWebRequest.GetRequestStream());
-				writer.Write(array, 0, array.Length);
-				writer.Close();
+				try
+				{
+					writer.Write(array, 0, array.Length);
+				}
+				finally
+				{
+					writer.Close();
+				}
 
 				// get response
 				HttpWebResponse myHttpWebResponse = (HttpWebResponse)myWebRequest.GetResponse();
-        		myHttpWebResponse.Close();
 				ErrorMessage = myHttpWebResponse.StatusDescription;
 				ErrorCode = System.Convert.ToInt32(myHttpWebResponse.StatusCode);
+        		myHttpWebResponse.Close();
 			}
 			catch(WebException e)
 			{
@@ -75,6 +81,7 @@ namespace MelvoRix
 				// must check ErrorCode rather than the return value.
 				ErrorMessage = License.StatusDescription;
 				ErrorCode = System.Convert.ToInt32(License.StatusCode);
+				License.Close();
 			}
 			catch(Exception e)
 			{
