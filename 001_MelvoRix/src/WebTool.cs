@@ -67,9 +67,8 @@ namespace MelvoRix
 			}
 			catch(WebException e)
 			{
-				WebExceptionStatus statusCode = e.Status;
-               	HttpWebResponse License = e.Response as HttpWebResponse;
-				if (License == null)
+               	HttpWebResponse errorResponse = e.Response as HttpWebResponse;
+				if (errorResponse == null)
 				{
 					// -1 means no HTTP response arrived, such as a failed connection; real status
 					// codes are never negative.
@@ -79,9 +78,9 @@ namespace MelvoRix
 				}
 				// A server error response lands here and the method still returns true, so callers
 				// must check ErrorCode rather than the return value.
-				ErrorMessage = License.StatusDescription;
-				ErrorCode = System.Convert.ToInt32(License.StatusCode);
-				License.Close();
+				ErrorMessage = errorResponse.StatusDescription;
+				ErrorCode = System.Convert.ToInt32(errorResponse.StatusCode);
+				errorResponse.Close();
 			}
 			catch(Exception e)
 			{
