@@ -34,40 +34,40 @@ internal partial class Module
 	}
 
 	// Destructors of objects that own nothing in the stand-in, and copies
-	public unsafe static void yf(PDFTRON.PDF.Field* self) { }
-	public unsafe static void yg(PDFTRON.PDF.PDFDoc* self) { }
-	public unsafe static void yh(PDFTRON.SDF.ResourceHandle* self) { self->obj = null; }
-	public unsafe static void yi(PDFTRON.SDF.ResourceHandle* self, PDFTRON.SDF.ResourceHandle* _Right) { *self = *_Right; }
-	public unsafe static void yj(PDFTRON.PDF.ElementReader* self) { }
-	public unsafe static void yk(PDFTRON.PDF.ElementWriter* self) { }
-	public unsafe static void yl(PDFTRON.PDF.ElementBuilder* self) { }
-	public unsafe static void yq(PDFTRON.PDF.PDFRasterizer* self) { }
-	public unsafe static void ml(PDFTRON.PDF.PDFDraw* self) { }
-	public unsafe static void ww(PDFTRON.Filters.FilterRWBase* self) { }
-	public unsafe static void vt(PDFTRON.FDF.FDFDoc* self) { }
-	public unsafe static void lt(PDFTRON.PDF.FieldIterator* self) { }
-	public unsafe static void yw(PDFTRON.PDF.Page* self, PDFTRON.PDF.Page* _Right) { *self = *_Right; }
+	public unsafe static void DestroyField(PDFTRON.PDF.Field* self) { }
+	public unsafe static void DestroyPDFDoc(PDFTRON.PDF.PDFDoc* self) { }
+	public unsafe static void DestroyResourceHandle(PDFTRON.SDF.ResourceHandle* self) { self->obj = null; }
+	public unsafe static void AssignResourceHandle(PDFTRON.SDF.ResourceHandle* self, PDFTRON.SDF.ResourceHandle* _Right) { *self = *_Right; }
+	public unsafe static void DestroyElementReader(PDFTRON.PDF.ElementReader* self) { }
+	public unsafe static void DestroyElementWriter(PDFTRON.PDF.ElementWriter* self) { }
+	public unsafe static void DestroyElementBuilder(PDFTRON.PDF.ElementBuilder* self) { }
+	public unsafe static void DestroyPDFRasterizer(PDFTRON.PDF.PDFRasterizer* self) { }
+	public unsafe static void DestroyPDFDraw(PDFTRON.PDF.PDFDraw* self) { }
+	public unsafe static void DestroyFilterRWBase(PDFTRON.Filters.FilterRWBase* self) { }
+	public unsafe static void DestroyFdfDoc(PDFTRON.FDF.FDFDoc* self) { }
+	public unsafe static void DestroyFieldIterator(PDFTRON.PDF.FieldIterator* self) { }
+	public unsafe static void ConstructPage(PDFTRON.PDF.Page* self, PDFTRON.PDF.Page* _Right) { *self = *_Right; }
 
 	// Iterators: the current element, the next, the previous and comparison
-	public unsafe static PDFTRON.FDF.FDFField* vu(PDFTRON.FDF.FDFFieldIterator* self) { return self->cur; }
-	public unsafe static void vv(PDFTRON.FDF.FDFFieldIterator* self) { self->cur++; }
-	public unsafe static void vw(PDFTRON.FDF.FDFFieldIterator* self, int pos) { self->cur++; }
-	public unsafe static bool vx(PDFTRON.FDF.FDFFieldIterator* self, PDFTRON.FDF.FDFFieldIterator* itr) { return self->cur == itr->cur; }
-	public unsafe static PDFTRON.PDF.Field* yx(PDFTRON.PDF.FieldIterator* self) { return self->cur; }
-	public unsafe static void yy(PDFTRON.PDF.FieldIterator* self) { self->cur++; }
-	public unsafe static void yz(PDFTRON.PDF.FieldIterator* self, int pos) { self->cur++; }
-	public unsafe static bool za(PDFTRON.PDF.FieldIterator* self, PDFTRON.PDF.FieldIterator* itr) { return self->cur == itr->cur; }
-	public unsafe static PDFTRON.PDF.Page* zb(PDFTRON.PDF.PageIterator* self) { return self->cur; }
-	public unsafe static void zc(PDFTRON.PDF.PageIterator* self) { self->cur++; }
-	public unsafe static void zd(PDFTRON.PDF.PageIterator* self) { self->cur--; }
-	public unsafe static void ze(PDFTRON.PDF.PageIterator* self, int pos) { self->cur++; }
-	public unsafe static bool zf(PDFTRON.PDF.PageIterator* self, PDFTRON.PDF.PageIterator* itr) { return self->cur == itr->cur; }
-	public unsafe static PDFTRON.PDF.CharData* zg(PDFTRON.PDF.CharIterator* self) { return self->cur; }
-	public unsafe static void zh(PDFTRON.PDF.CharIterator* self) { self->cur++; }
-	public unsafe static bool zi(PDFTRON.PDF.CharIterator* self, PDFTRON.PDF.CharIterator* itr) { return self->cur == itr->cur; }
-	public unsafe static int zj(PDFTRON.PDF.GSChangesIterator* self) { return *self->cur; }
-	public unsafe static void zk(PDFTRON.PDF.GSChangesIterator* self) { self->cur++; }
-	public unsafe static bool zl(PDFTRON.PDF.GSChangesIterator* self, PDFTRON.PDF.GSChangesIterator* itr) { return self->cur == itr->cur; }
+	public unsafe static PDFTRON.FDF.FDFField* FdfFieldIteratorCurrent(PDFTRON.FDF.FDFFieldIterator* self) { return self->cur; }
+	public unsafe static void FdfFieldIteratorIncrement(PDFTRON.FDF.FDFFieldIterator* self) { self->cur++; }
+	public unsafe static void FdfFieldIteratorPostIncrement(PDFTRON.FDF.FDFFieldIterator* self, int pos) { self->cur++; }
+	public unsafe static bool FdfFieldIteratorCompare(PDFTRON.FDF.FDFFieldIterator* self, PDFTRON.FDF.FDFFieldIterator* itr) { return self->cur == itr->cur; }
+	public unsafe static PDFTRON.PDF.Field* FieldIteratorCurrent(PDFTRON.PDF.FieldIterator* self) { return self->cur; }
+	public unsafe static void FieldIteratorIncrement(PDFTRON.PDF.FieldIterator* self) { self->cur++; }
+	public unsafe static void FieldIteratorPostIncrement(PDFTRON.PDF.FieldIterator* self, int pos) { self->cur++; }
+	public unsafe static bool FieldIteratorCompare(PDFTRON.PDF.FieldIterator* self, PDFTRON.PDF.FieldIterator* itr) { return self->cur == itr->cur; }
+	public unsafe static PDFTRON.PDF.Page* PageIteratorCurrent(PDFTRON.PDF.PageIterator* self) { return self->cur; }
+	public unsafe static void PageIteratorIncrement(PDFTRON.PDF.PageIterator* self) { self->cur++; }
+	public unsafe static void PageIteratorDecrement(PDFTRON.PDF.PageIterator* self) { self->cur--; }
+	public unsafe static void PageIteratorPostIncrement(PDFTRON.PDF.PageIterator* self, int pos) { self->cur++; }
+	public unsafe static bool PageIteratorCompare(PDFTRON.PDF.PageIterator* self, PDFTRON.PDF.PageIterator* itr) { return self->cur == itr->cur; }
+	public unsafe static PDFTRON.PDF.CharData* CharIteratorCurrent(PDFTRON.PDF.CharIterator* self) { return self->cur; }
+	public unsafe static void CharIteratorIncrement(PDFTRON.PDF.CharIterator* self) { self->cur++; }
+	public unsafe static bool CharIteratorCompare(PDFTRON.PDF.CharIterator* self, PDFTRON.PDF.CharIterator* itr) { return self->cur == itr->cur; }
+	public unsafe static int GSChangesIteratorCurrent(PDFTRON.PDF.GSChangesIterator* self) { return *self->cur; }
+	public unsafe static void GSChangesIteratorIncrement(PDFTRON.PDF.GSChangesIterator* self) { self->cur++; }
+	public unsafe static bool GSChangesIteratorCompare(PDFTRON.PDF.GSChangesIterator* self, PDFTRON.PDF.GSChangesIterator* itr) { return self->cur == itr->cur; }
 
 	// Handles are equal when they are over one object
 	public unsafe static bool FileSpecEquals(PDFTRON.PDF.FileSpec* l, PDFTRON.PDF.FileSpec* r) { return l->obj == r->obj; }
@@ -258,7 +258,7 @@ internal partial class Module
 			Held<RenderFinishedProc>(view->render_finished)(view->render_data, false);
 	}
 
-	public unsafe static void yr(PDFTRON.PDF.PDFView* self)
+	public unsafe static void DestroyPDFView(PDFTRON.PDF.PDFView* self)
 	{
 		Release(self->render_finished);
 		Release(self->error_proc);

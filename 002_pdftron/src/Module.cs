@@ -26,8 +26,9 @@ internal partial class Module
         *(short*)((nint)self + 4) = 0;
     }
     /// <summary>
-    /// Sets up an empty inline string first, because jy reads the current buffer state before
-    /// copying. The whole of the other string is copied, from position 0 with count uint.MaxValue.
+    /// Sets up an empty inline string first, because AssignString reads the current buffer state
+    /// before copying. The whole of the other string is copied, from position 0 with count
+    /// uint.MaxValue.
     /// </summary>
     [SpecialName]
     public unsafe static std.k* ConstructString(std.k* self, std.k* _Right)
@@ -35,7 +36,7 @@ internal partial class Module
         *(int*)((nint)self + 24) = 15;
         *(int*)((nint)self + 20) = 0;
         *(sbyte*)((nint)self + 4) = 0;
-        jy(self, _Right, 0u, uint.MaxValue);
+        AssignString(self, _Right, 0u, uint.MaxValue);
         return self;
     }
     public unsafe static uint StringLength(std.k* self)
@@ -49,12 +50,12 @@ internal partial class Module
         *(int*)((nint)self + 20) = 0;
         *(sbyte*)((nint)self + 4) = 0;
         // _Ptr must be a null-terminated string, since strlen supplies the copy length.
-        jy(self, _Ptr, (uint)strlen(_Ptr));
+        AssignString(self, _Ptr, (uint)strlen(_Ptr));
         return self;
     }
     public unsafe static std.k* AssignString(std.k* self, sbyte* _Ptr)
     {
-        return jy(self, _Ptr, (uint)strlen(_Ptr));
+        return AssignString(self, _Ptr, (uint)strlen(_Ptr));
     }
     public unsafe static void TidyString(std.k* self)
     {
@@ -119,22 +120,22 @@ internal partial class Module
     }
     public unsafe static PDFTRON.FDF.FDFField* FdfFieldIteratorCurrent(PDFTRON.Common.ak* self)
     {
-        return vu((PDFTRON.FDF.FDFFieldIterator*)self);
+        return FdfFieldIteratorCurrent((PDFTRON.FDF.FDFFieldIterator*)self);
     }
     public unsafe static PDFTRON.FDF.FDFFieldIterator* FdfFieldIteratorIncrement(PDFTRON.Common.ak* self)
     {
-        vv((PDFTRON.FDF.FDFFieldIterator*)self);
+        FdfFieldIteratorIncrement((PDFTRON.FDF.FDFFieldIterator*)self);
         return (PDFTRON.FDF.FDFFieldIterator*)self;
     }
     public unsafe static PDFTRON.FDF.FDFFieldIterator* FdfFieldIteratorPostIncrement(PDFTRON.Common.ak* self, int pos)
     {
-        vw((PDFTRON.FDF.FDFFieldIterator*)self, pos);
+        FdfFieldIteratorPostIncrement((PDFTRON.FDF.FDFFieldIterator*)self, pos);
         return (PDFTRON.FDF.FDFFieldIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static bool FdfFieldIteratorCompare(PDFTRON.Common.ak* self, PDFTRON.FDF.FDFFieldIterator* itr)
     {
-        return vx((PDFTRON.FDF.FDFFieldIterator*)self, itr);
+        return FdfFieldIteratorCompare((PDFTRON.FDF.FDFFieldIterator*)self, itr);
     }
     [SpecialName]
     public unsafe static std.ae* ConstructDocAutoPtr(std.ae* self, PDFTRON.SDF.Doc* _Ptr)
@@ -214,7 +215,7 @@ internal partial class Module
     }
     public unsafe static void* DeleteFilterRWBase(PDFTRON.Filters.FilterRWBase* self, uint flags)
     {
-        ww(self);
+        DestroyFilterRWBase(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -274,7 +275,7 @@ internal partial class Module
     }
     public unsafe static void* DeleteField(PDFTRON.PDF.Field* self, uint flags)
     {
-        yf(self);
+        DestroyField(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -283,7 +284,7 @@ internal partial class Module
     }
     public unsafe static void* DeleteFieldIterator(PDFTRON.PDF.FieldIterator* self, uint flags)
     {
-        lt(self);
+        DestroyFieldIterator(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -292,7 +293,7 @@ internal partial class Module
     }
     public unsafe static void* DeletePDFDoc(PDFTRON.PDF.PDFDoc* self, uint flags)
     {
-        yg(self);
+        DestroyPDFDoc(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -301,15 +302,15 @@ internal partial class Module
     }
     public unsafe static void DestroyFunction(PDFTRON.PDF.Function* self)
     {
-        yh((PDFTRON.SDF.ResourceHandle*)self);
+        DestroyResourceHandle((PDFTRON.SDF.ResourceHandle*)self);
     }
     public unsafe static void DestroyShading(PDFTRON.PDF.Shading* self)
     {
-        yh((PDFTRON.SDF.ResourceHandle*)self);
+        DestroyResourceHandle((PDFTRON.SDF.ResourceHandle*)self);
     }
     public unsafe static void DestroyFont(PDFTRON.PDF.Font* self)
     {
-        yh((PDFTRON.SDF.ResourceHandle*)self);
+        DestroyResourceHandle((PDFTRON.SDF.ResourceHandle*)self);
     }
     public unsafe static void FontToLogFont(Font font, tagLOGFONTA* logfont)
     {
@@ -354,18 +355,18 @@ internal partial class Module
     [SpecialName]
     public unsafe static PDFTRON.PDF.ColorSpace* AssignColorSpace(PDFTRON.PDF.ColorSpace* self, PDFTRON.PDF.ColorSpace* _Right)
     {
-        yi((PDFTRON.SDF.ResourceHandle*)self, (PDFTRON.SDF.ResourceHandle*)_Right);
+        AssignResourceHandle((PDFTRON.SDF.ResourceHandle*)self, (PDFTRON.SDF.ResourceHandle*)_Right);
         return self;
     }
     [SpecialName]
     public unsafe static PDFTRON.PDF.Font* AssignFont(PDFTRON.PDF.Font* self, PDFTRON.PDF.Font* _Right)
     {
-        yi((PDFTRON.SDF.ResourceHandle*)self, (PDFTRON.SDF.ResourceHandle*)_Right);
+        AssignResourceHandle((PDFTRON.SDF.ResourceHandle*)self, (PDFTRON.SDF.ResourceHandle*)_Right);
         return self;
     }
     public unsafe static void* DeleteElementReader(PDFTRON.PDF.ElementReader* self, uint flags)
     {
-        yj(self);
+        DestroyElementReader(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -374,7 +375,7 @@ internal partial class Module
     }
     public unsafe static void* DeleteElementWriter(PDFTRON.PDF.ElementWriter* self, uint flags)
     {
-        yk(self);
+        DestroyElementWriter(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -383,7 +384,7 @@ internal partial class Module
     }
     public unsafe static void* DeleteElementBuilder(PDFTRON.PDF.ElementBuilder* self, uint flags)
     {
-        yl(self);
+        DestroyElementBuilder(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -403,7 +404,7 @@ internal partial class Module
     {
         // Only the resource handle at offset 8 needs releasing here.
         PDFTRON.SDF.ResourceHandle* handle = (PDFTRON.SDF.ResourceHandle*)((nint)self + 8);
-        yh(handle);
+        DestroyResourceHandle(handle);
     }
     public unsafe static void DestroyBorderStyle(PDFTRON.PDF.Annot.BorderStyle* self)
     {
@@ -419,7 +420,7 @@ internal partial class Module
     }
     public unsafe static void* DeletePDFRasterizer(PDFTRON.PDF.PDFRasterizer* self, uint flags)
     {
-        yq(self);
+        DestroyPDFRasterizer(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -428,7 +429,7 @@ internal partial class Module
     }
     public unsafe static void* DeletePDFDraw(PDFTRON.PDF.PDFDraw* self, uint flags)
     {
-        ml(self);
+        DestroyPDFDraw(self);
         if ((flags & 0x1) != 0)
         {
             delete((void*)self);
@@ -515,7 +516,7 @@ internal partial class Module
     }
     public unsafe static void ResizeByteVector(std.av* self, uint _Newsize)
     {
-        mu(self, _Newsize, 0);
+        ResizeByteVector(self, _Newsize, 0);
     }
     public unsafe static uint ByteVectorSize(std.av* self)
     {
@@ -537,22 +538,22 @@ internal partial class Module
     }
     public unsafe static PDFTRON.PDF.Field* FieldIteratorCurrent(PDFTRON.Common.bn* self)
     {
-        return yx((PDFTRON.PDF.FieldIterator*)self);
+        return FieldIteratorCurrent((PDFTRON.PDF.FieldIterator*)self);
     }
     public unsafe static PDFTRON.PDF.FieldIterator* FieldIteratorIncrement(PDFTRON.Common.bn* self)
     {
-        yy((PDFTRON.PDF.FieldIterator*)self);
+        FieldIteratorIncrement((PDFTRON.PDF.FieldIterator*)self);
         return (PDFTRON.PDF.FieldIterator*)self;
     }
     public unsafe static PDFTRON.PDF.FieldIterator* FieldIteratorPostIncrement(PDFTRON.Common.bn* self, int pos)
     {
-        yz((PDFTRON.PDF.FieldIterator*)self, pos);
+        FieldIteratorPostIncrement((PDFTRON.PDF.FieldIterator*)self, pos);
         return (PDFTRON.PDF.FieldIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static bool FieldIteratorCompare(PDFTRON.Common.bn* self, PDFTRON.PDF.FieldIterator* itr)
     {
-        return za((PDFTRON.PDF.FieldIterator*)self, itr);
+        return FieldIteratorCompare((PDFTRON.PDF.FieldIterator*)self, itr);
     }
     [SpecialName]
     public unsafe static std.at* ConstructDoubleVector(std.at* self)
@@ -575,7 +576,7 @@ internal partial class Module
     }
     public unsafe static void ResizeDoubleVector(std.at* self, uint _Newsize)
     {
-        ne(self, _Newsize, 0.0);
+        ResizeDoubleVector(self, _Newsize, 0.0);
     }
     public unsafe static uint DoubleVectorSize(std.at* self)
     {
@@ -587,55 +588,55 @@ internal partial class Module
     }
     public unsafe static PDFTRON.PDF.Page* PageIteratorCurrent(PDFTRON.Common.bp* self)
     {
-        return zb((PDFTRON.PDF.PageIterator*)self);
+        return PageIteratorCurrent((PDFTRON.PDF.PageIterator*)self);
     }
     public unsafe static PDFTRON.PDF.PageIterator* PageIteratorIncrement(PDFTRON.Common.bp* self)
     {
-        zc((PDFTRON.PDF.PageIterator*)self);
+        PageIteratorIncrement((PDFTRON.PDF.PageIterator*)self);
         return (PDFTRON.PDF.PageIterator*)self;
     }
     public unsafe static PDFTRON.PDF.PageIterator* PageIteratorDecrement(PDFTRON.Common.bp* self)
     {
-        zd((PDFTRON.PDF.PageIterator*)self);
+        PageIteratorDecrement((PDFTRON.PDF.PageIterator*)self);
         return (PDFTRON.PDF.PageIterator*)self;
     }
     public unsafe static PDFTRON.PDF.PageIterator* PageIteratorPostIncrement(PDFTRON.Common.bp* self, int pos)
     {
-        ze((PDFTRON.PDF.PageIterator*)self, pos);
+        PageIteratorPostIncrement((PDFTRON.PDF.PageIterator*)self, pos);
         return (PDFTRON.PDF.PageIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static bool PageIteratorCompare(PDFTRON.Common.bp* self, PDFTRON.PDF.PageIterator* itr)
     {
-        return zf((PDFTRON.PDF.PageIterator*)self, itr);
+        return PageIteratorCompare((PDFTRON.PDF.PageIterator*)self, itr);
     }
     public unsafe static PDFTRON.PDF.CharData* CharIteratorCurrent(PDFTRON.Common.bq* self)
     {
-        return zg((PDFTRON.PDF.CharIterator*)self);
+        return CharIteratorCurrent((PDFTRON.PDF.CharIterator*)self);
     }
     public unsafe static PDFTRON.PDF.CharIterator* CharIteratorIncrement(PDFTRON.Common.bq* self)
     {
-        zh((PDFTRON.PDF.CharIterator*)self);
+        CharIteratorIncrement((PDFTRON.PDF.CharIterator*)self);
         return (PDFTRON.PDF.CharIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static bool CharIteratorCompare(PDFTRON.Common.bq* self, PDFTRON.PDF.CharIterator* itr)
     {
-        return zi((PDFTRON.PDF.CharIterator*)self, itr);
+        return CharIteratorCompare((PDFTRON.PDF.CharIterator*)self, itr);
     }
     public unsafe static int GSChangesIteratorCurrent(PDFTRON.Common.br* self)
     {
-        return zj((PDFTRON.PDF.GSChangesIterator*)self);
+        return GSChangesIteratorCurrent((PDFTRON.PDF.GSChangesIterator*)self);
     }
     public unsafe static PDFTRON.PDF.GSChangesIterator* GSChangesIteratorIncrement(PDFTRON.Common.br* self)
     {
-        zk((PDFTRON.PDF.GSChangesIterator*)self);
+        GSChangesIteratorIncrement((PDFTRON.PDF.GSChangesIterator*)self);
         return (PDFTRON.PDF.GSChangesIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static bool GSChangesIteratorCompare(PDFTRON.Common.br* self, PDFTRON.PDF.GSChangesIterator* itr)
     {
-        return zl((PDFTRON.PDF.GSChangesIterator*)self, itr);
+        return GSChangesIteratorCompare((PDFTRON.PDF.GSChangesIterator*)self, itr);
     }
     [SpecialName]
     public unsafe static std.ap* ConstructSecurityHandlerAutoPtr(std.ap* self, PDFTRON.SDF.SecurityHandler* _Ptr)
@@ -656,14 +657,14 @@ internal partial class Module
     [SpecialName]
     public unsafe static std.aq* ConstructPageList(std.aq* self)
     {
-        *(void**)((nint)self + 4) = pf(self);
+        *(void**)((nint)self + 4) = NewPageListHead(self);
         *(int*)((nint)self + 8) = 0;
         return self;
     }
     public unsafe static void DestroyPageList(std.aq* self)
     {
-        // po frees every element node before the sentinel head itself is deleted.
-        po(self);
+        // ClearPageList frees every element node before the sentinel head itself is deleted.
+        ClearPageList(self);
         delete((void*)(*(int*)((nint)self + 4)));
         *(int*)((nint)self + 4) = 0;
     }
@@ -686,11 +687,11 @@ internal partial class Module
     public unsafe static void DestroyFdfDocAutoPtr(std.ai* self)
     {
         PDFTRON.FDF.FDFDoc* ptr = *(PDFTRON.FDF.FDFDoc**)self;
-        // A released (null) pointer is skipped. Otherwise the document is torn down by vt and then
-        // its storage is freed.
+        // A released (null) pointer is skipped. Otherwise the document is torn down by DestroyFdfDoc
+        // and then its storage is freed.
         if (ptr != null)
         {
-            vt(ptr);
+            DestroyFdfDoc(ptr);
             delete((void*)ptr);
         }
     }
@@ -844,7 +845,7 @@ internal partial class Module
     }
     public unsafe static void TidyPageList(std.aq* self)
     {
-        po(self);
+        ClearPageList(self);
         delete((void*)(*(int*)((nint)self + 4)));
         *(int*)((nint)self + 4) = 0;
     }
@@ -859,20 +860,20 @@ internal partial class Module
     public unsafe static byte* FillByteVector(std.av* self, byte* _Ptr, uint _Count, byte* _Val)
     {
         std._Scalar_ptr_iterator_tag whatWasPassed = default(std._Scalar_ptr_iterator_tag);
-        qk(_Ptr, _Count, _Val, (std.bl*)self, whatWasPassed);
+        UninitializedFill(_Ptr, _Count, _Val, (std.bl*)self, whatWasPassed);
         // Returns the position just past the filled range. For example, _Ptr + 4 when _Count is 4.
         return _Ptr + _Count;
     }
     public unsafe static double* FillDoubleVector(std.at* self, double* _Ptr, uint _Count, double* _Val)
     {
         std._Scalar_ptr_iterator_tag whatWasPassed = default(std._Scalar_ptr_iterator_tag);
-        ql(_Ptr, _Count, _Val, (std.bo*)self, whatWasPassed);
+        UninitializedFill(_Ptr, _Count, _Val, (std.bo*)self, whatWasPassed);
         return _Ptr + _Count;
     }
     public unsafe static sbyte* FillCharVector(std.aw* self, sbyte* _Ptr, uint _Count, sbyte* _Val)
     {
         std._Scalar_ptr_iterator_tag whatWasPassed = default(std._Scalar_ptr_iterator_tag);
-        qm(_Ptr, _Count, _Val, (std.ab*)self, whatWasPassed);
+        UninitializedFill(_Ptr, _Count, _Val, (std.ab*)self, whatWasPassed);
         return _Ptr + _Count;
     }
     [SpecialName]
@@ -881,7 +882,7 @@ internal partial class Module
         *(std.bt._Node**)self = _Nextarg;
         *(std.bt._Node**)((nint)self + 4) = _Prevarg;
         // The Page is constructed in place from _Myvalarg at offset 8, after the links are set.
-        yw((PDFTRON.PDF.Page*)((nint)self + 8), _Myvalarg);
+        ConstructPage((PDFTRON.PDF.Page*)((nint)self + 8), _Myvalarg);
         return self;
     }
     public unsafe static std.bd* DoubleArrayPtrToRef(std.bc* self, std.bd* reference)
@@ -892,6 +893,6 @@ internal partial class Module
     public unsafe static byte* CopyByteRange(std.av* self, byte* _First, byte* _Last, byte* _Ptr)
     {
         std._Scalar_ptr_iterator_tag whatWasPassed = default(std._Scalar_ptr_iterator_tag);
-        return qn(_First, _Last, _Ptr, (std.bl*)self, whatWasPassed);
+        return UninitializedCopy(_First, _Last, _Ptr, (std.bl*)self, whatWasPassed);
     }
 }

@@ -91,7 +91,7 @@ namespace pdftron.PDF
 					// Clean up native resources
 					PDFTRON.PDF.PDFView* view = mp_imp;
 					if (view != null) {
-						Module.yr(view);
+						Module.DestroyPDFView(view);
 						Module.delete(view);
 					}
 
