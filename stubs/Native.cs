@@ -7,48 +7,48 @@
 namespace std
 {
 	internal struct _Scalar_ptr_iterator_tag { }
-	internal struct ab { }
-	internal struct bl { }
-	internal struct bo { }
-	// basic_string of char (k) and of wchar_t (u): buffer or heap pointer at 4, length at 20, capacity at 24
-	internal unsafe struct k { fixed byte _[28]; }
-	internal unsafe struct u { fixed byte _[28]; }
+	internal struct CharAllocator { }
+	internal struct ByteAllocator { }
+	internal struct DoubleAllocator { }
+	// basic_string of char and of wchar_t: buffer or heap pointer at 4, length at 20, capacity at 24
+	internal unsafe struct CharString { fixed byte _[28]; }
+	internal unsafe struct WideString { fixed byte _[28]; }
 	internal unsafe struct logic_error { fixed byte _[40]; }
 	// vectors: first at 4, last at 8, end at 12
 	internal unsafe struct aj { fixed int _[4]; }
-	internal unsafe struct at { fixed int _[4]; }
-	internal unsafe struct av { fixed int _[4]; }
-	internal unsafe struct aw { fixed int _[4]; }
+	internal unsafe struct DoubleVector { fixed int _[4]; }
+	internal unsafe struct ByteVector { fixed int _[4]; }
+	internal unsafe struct CharVector { fixed int _[4]; }
 	internal unsafe struct bm { fixed int _[4]; }
 	// list of pages: head node at 4, size at 8
-	internal unsafe struct aq
+	internal unsafe struct PageList
 	{
 		fixed int _[4];
 		internal unsafe struct iterator { void* node; }
 		internal unsafe struct const_iterator { void* node; }
 	}
-	internal unsafe struct bt
+	internal unsafe struct PageListBase
 	{
 		internal unsafe struct _Node { fixed int links[2]; PDFTRON.PDF.Page value; }
 	}
 	// auto_ptr and auto_ptr_ref holders
-	internal unsafe struct ac { void* p; }
-	internal unsafe struct ae { void* p; }
-	internal unsafe struct ag { void* p; }
-	internal unsafe struct ai { void* p; }
-	internal unsafe struct ap { void* p; }
-	internal unsafe struct ay { void* p; }
-	internal unsafe struct ba { void* p; }
-	internal unsafe struct bb { void* p; }
-	internal unsafe struct bc { void* p; }
-	internal unsafe struct bd { void* p; }
+	internal unsafe struct FilterAutoPtr { void* p; }
+	internal unsafe struct DocAutoPtr { void* p; }
+	internal unsafe struct FilterAutoPtrRef { void* p; }
+	internal unsafe struct FdfDocAutoPtr { void* p; }
+	internal unsafe struct SecurityHandlerAutoPtr { void* p; }
+	internal unsafe struct BitmapAutoPtr { void* p; }
+	internal unsafe struct ByteArrayPtr { void* p; }
+	internal unsafe struct UShortArrayPtr { void* p; }
+	internal unsafe struct DoubleArrayPtr { void* p; }
+	internal unsafe struct DoubleArrayPtrRef { void* p; }
 }
 
 // GC handle holders
-internal struct ah { int handle; }
-internal struct an { int handle; }
-internal struct bh { int handle; }
-internal struct bk { int handle; }
+internal struct PinnedCharBuffer { int handle; }
+internal struct PinnedByteBuffer { int handle; }
+internal struct PinnedStringBuffer { int handle; }
+internal struct ErrorDelegateHandle { int handle; }
 
 internal struct HWND__ { int unused; }
 internal struct HINSTANCE__ { int unused; }
@@ -61,11 +61,11 @@ namespace Gdiplus
 
 namespace PDFTRON.Common
 {
-	internal struct ak { }
-	internal struct bn { }
-	internal struct bp { }
-	internal struct bq { }
-	internal struct br { }
+	internal struct FDFFieldIteratorBase { }
+	internal struct FieldIteratorBase { }
+	internal struct PageIteratorBase { }
+	internal struct CharIteratorBase { }
+	internal struct GSChangesIteratorBase { }
 	internal struct Matrix2D { public double a, b, c, d, h, v; }
 }
 

@@ -48,14 +48,14 @@ internal partial class Module
 	}
 
 	// basic_string<char>::assign(const basic_string&, pos, count)
-	public unsafe static std.k* AssignString(std.k* self, std.k* _Right, uint _Roff, uint _Count)
+	public unsafe static std.CharString* AssignString(std.CharString* self, std.CharString* _Right, uint _Roff, uint _Count)
 	{
 		uint rest = StringLength(_Right) - _Roff;
 		return AssignString(self, StringCStr(_Right) + _Roff, _Count < rest ? _Count : rest);
 	}
 
 	// basic_string<char>::assign(const char*, count)
-	public unsafe static std.k* AssignString(std.k* self, sbyte* _Ptr, uint _Count)
+	public unsafe static std.CharString* AssignString(std.CharString* self, sbyte* _Ptr, uint _Count)
 	{
 		TidyString(self);
 		if (_Count >= 16)
@@ -87,9 +87,9 @@ internal partial class Module
 		self[2] = (int)(first + _Newsize);
 	}
 
-	public unsafe static void ResizeByteVector(std.av* self, uint _Newsize, byte _Val) { Resize((int*)self, _Newsize, _Val); }
+	public unsafe static void ResizeByteVector(std.ByteVector* self, uint _Newsize, byte _Val) { Resize((int*)self, _Newsize, _Val); }
 
-	public unsafe static void ResizeDoubleVector(std.at* self, uint _Newsize, double _Val) { Resize((int*)self, _Newsize, _Val); }
+	public unsafe static void ResizeDoubleVector(std.DoubleVector* self, uint _Newsize, double _Val) { Resize((int*)self, _Newsize, _Val); }
 
 	// uninitialized_fill_n
 	unsafe static void Fill<T>(T* _First, uint _Count, T* _Val) where T : unmanaged
@@ -97,30 +97,30 @@ internal partial class Module
 		for (uint i = 0; i < _Count; i++) _First[i] = *_Val;
 	}
 
-	public unsafe static void UninitializedFill(byte* _First, uint _Count, byte* _Val, std.bl* _Al, std._Scalar_ptr_iterator_tag _Cat) { Fill(_First, _Count, _Val); }
+	public unsafe static void UninitializedFill(byte* _First, uint _Count, byte* _Val, std.ByteAllocator* _Al, std._Scalar_ptr_iterator_tag _Cat) { Fill(_First, _Count, _Val); }
 
-	public unsafe static void UninitializedFill(double* _First, uint _Count, double* _Val, std.bo* _Al, std._Scalar_ptr_iterator_tag _Cat) { Fill(_First, _Count, _Val); }
+	public unsafe static void UninitializedFill(double* _First, uint _Count, double* _Val, std.DoubleAllocator* _Al, std._Scalar_ptr_iterator_tag _Cat) { Fill(_First, _Count, _Val); }
 
-	public unsafe static void UninitializedFill(sbyte* _First, uint _Count, sbyte* _Val, std.ab* _Al, std._Scalar_ptr_iterator_tag _Cat) { Fill(_First, _Count, _Val); }
+	public unsafe static void UninitializedFill(sbyte* _First, uint _Count, sbyte* _Val, std.CharAllocator* _Al, std._Scalar_ptr_iterator_tag _Cat) { Fill(_First, _Count, _Val); }
 
 	// uninitialized_copy
-	public unsafe static byte* UninitializedCopy(byte* _First, byte* _Last, byte* _Dest, std.bl* _Al, std._Scalar_ptr_iterator_tag _Cat)
+	public unsafe static byte* UninitializedCopy(byte* _First, byte* _Last, byte* _Dest, std.ByteAllocator* _Al, std._Scalar_ptr_iterator_tag _Cat)
 	{
 		Buffer.MemoryCopy(_First, _Dest, _Last - _First, _Last - _First);
 		return _Dest + (_Last - _First);
 	}
 
 	// list: a new head node that links to itself
-	public unsafe static void* NewPageListHead(std.aq* self)
+	public unsafe static void* NewPageListHead(std.PageList* self)
 	{
-		std.bt._Node* head = New<std.bt._Node>();
+		std.PageListBase._Node* head = New<std.PageListBase._Node>();
 		*(int*)head = (int)head;
 		*(int*)((nint)head + 4) = (int)head;
 		return head;
 	}
 
 	// list: frees every element node and leaves the head linked to itself
-	public unsafe static void ClearPageList(std.aq* self)
+	public unsafe static void ClearPageList(std.PageList* self)
 	{
 		int head = *(int*)((nint)self + 4);
 		for (int node = *(int*)head; node != head; )

@@ -13,7 +13,7 @@ internal partial class Module
     /// Resets a wide string to the empty inline state: capacity 7, length 0, terminator at the
     /// inline buffer.
     /// </summary>
-    public unsafe static void TidyWideString(std.u* self)
+    public unsafe static void TidyWideString(std.WideString* self)
     {
         // A capacity of 8 or more wide characters means the text lives on the heap. Below that it
         // sits in the inline buffer at offset 4, and nothing is freed.
@@ -31,7 +31,7 @@ internal partial class Module
     /// uint.MaxValue.
     /// </summary>
     [SpecialName]
-    public unsafe static std.k* ConstructString(std.k* self, std.k* _Right)
+    public unsafe static std.CharString* ConstructString(std.CharString* self, std.CharString* _Right)
     {
         *(int*)((nint)self + 24) = 15;
         *(int*)((nint)self + 20) = 0;
@@ -39,12 +39,12 @@ internal partial class Module
         AssignString(self, _Right, 0u, uint.MaxValue);
         return self;
     }
-    public unsafe static uint StringLength(std.k* self)
+    public unsafe static uint StringLength(std.CharString* self)
     {
         return *(uint*)((nint)self + 20);
     }
     [SpecialName]
-    public unsafe static std.k* ConstructString(std.k* self, sbyte* _Ptr)
+    public unsafe static std.CharString* ConstructString(std.CharString* self, sbyte* _Ptr)
     {
         *(int*)((nint)self + 24) = 15;
         *(int*)((nint)self + 20) = 0;
@@ -53,11 +53,11 @@ internal partial class Module
         AssignString(self, _Ptr, (uint)strlen(_Ptr));
         return self;
     }
-    public unsafe static std.k* AssignString(std.k* self, sbyte* _Ptr)
+    public unsafe static std.CharString* AssignString(std.CharString* self, sbyte* _Ptr)
     {
         return AssignString(self, _Ptr, (uint)strlen(_Ptr));
     }
-    public unsafe static void TidyString(std.k* self)
+    public unsafe static void TidyString(std.CharString* self)
     {
         // A capacity of 16 or more bytes means a heap buffer. Capacity 15 is the inline 16-byte
         // buffer with its terminator.
@@ -69,7 +69,7 @@ internal partial class Module
         *(int*)((nint)self + 20) = 0;
         *(sbyte*)((nint)self + 4) = 0;
     }
-    public unsafe static sbyte* StringCStr(std.k* self)
+    public unsafe static sbyte* StringCStr(std.CharString* self)
     {
         // Returns the heap pointer once capacity reaches 16, otherwise the address of the inline
         // buffer. For example, a 20-character string gives the heap pointer, and "abc" gives
@@ -102,7 +102,7 @@ internal partial class Module
         *(int*)((nint)ptr + 12) = 0;
     }
     [SpecialName]
-    public unsafe static std.ac* ConstructFilterAutoPtr(std.ac* self, PDFTRON.Filters.Filter* _Ptr)
+    public unsafe static std.FilterAutoPtr* ConstructFilterAutoPtr(std.FilterAutoPtr* self, PDFTRON.Filters.Filter* _Ptr)
     {
         *(PDFTRON.Filters.Filter**)self = _Ptr;
         return self;
@@ -118,33 +118,33 @@ internal partial class Module
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
     }
-    public unsafe static PDFTRON.FDF.FDFField* FdfFieldIteratorCurrent(PDFTRON.Common.ak* self)
+    public unsafe static PDFTRON.FDF.FDFField* FdfFieldIteratorCurrent(PDFTRON.Common.FDFFieldIteratorBase* self)
     {
         return FdfFieldIteratorCurrent((PDFTRON.FDF.FDFFieldIterator*)self);
     }
-    public unsafe static PDFTRON.FDF.FDFFieldIterator* FdfFieldIteratorIncrement(PDFTRON.Common.ak* self)
+    public unsafe static PDFTRON.FDF.FDFFieldIterator* FdfFieldIteratorIncrement(PDFTRON.Common.FDFFieldIteratorBase* self)
     {
         FdfFieldIteratorIncrement((PDFTRON.FDF.FDFFieldIterator*)self);
         return (PDFTRON.FDF.FDFFieldIterator*)self;
     }
-    public unsafe static PDFTRON.FDF.FDFFieldIterator* FdfFieldIteratorPostIncrement(PDFTRON.Common.ak* self, int pos)
+    public unsafe static PDFTRON.FDF.FDFFieldIterator* FdfFieldIteratorPostIncrement(PDFTRON.Common.FDFFieldIteratorBase* self, int pos)
     {
         FdfFieldIteratorPostIncrement((PDFTRON.FDF.FDFFieldIterator*)self, pos);
         return (PDFTRON.FDF.FDFFieldIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool FdfFieldIteratorCompare(PDFTRON.Common.ak* self, PDFTRON.FDF.FDFFieldIterator* itr)
+    public unsafe static bool FdfFieldIteratorCompare(PDFTRON.Common.FDFFieldIteratorBase* self, PDFTRON.FDF.FDFFieldIterator* itr)
     {
         return FdfFieldIteratorCompare((PDFTRON.FDF.FDFFieldIterator*)self, itr);
     }
     [SpecialName]
-    public unsafe static std.ae* ConstructDocAutoPtr(std.ae* self, PDFTRON.SDF.Doc* _Ptr)
+    public unsafe static std.DocAutoPtr* ConstructDocAutoPtr(std.DocAutoPtr* self, PDFTRON.SDF.Doc* _Ptr)
     {
         *(PDFTRON.SDF.Doc**)self = _Ptr;
         return self;
     }
     [SpecialName]
-    public unsafe static std.ae* ConstructDocAutoPtr(std.ae* self, std.ae* _Right)
+    public unsafe static std.DocAutoPtr* ConstructDocAutoPtr(std.DocAutoPtr* self, std.DocAutoPtr* _Right)
     {
         // Ownership moves from _Right to this pointer: _Right is cleared, so only one holder
         // deletes the document.
@@ -154,7 +154,7 @@ internal partial class Module
         return self;
     }
     [SpecialName]
-    public unsafe static ah* PinCharBuffer(ah* self, object o)
+    public unsafe static PinnedCharBuffer* PinCharBuffer(PinnedCharBuffer* self, object o)
     {
         // A pinned handle stops the GC from moving the object, so the address from
         // CharBufferPointer stays valid until UnpinCharBuffer. Every pin must be matched by
@@ -164,7 +164,7 @@ internal partial class Module
         *(int*)self = intPtr.ToInt32();
         return self;
     }
-    public unsafe static void UnpinCharBuffer(ah* self)
+    public unsafe static void UnpinCharBuffer(PinnedCharBuffer* self)
     {
         // The handle value is read back from the first 4 bytes. Unpinning twice, or unpinning
         // before any pin, fails because the field is zeroed after the handle is freed.
@@ -172,12 +172,12 @@ internal partial class Module
         gCHandle.Free();
         *(int*)self = 0;
     }
-    public unsafe static sbyte* CharBufferPointer(ah* self)
+    public unsafe static sbyte* CharBufferPointer(PinnedCharBuffer* self)
     {
         IntPtr intPtr = ((GCHandle)new IntPtr(*(int*)self)).AddrOfPinnedObject();
         return (sbyte*)(void*)intPtr;
     }
-    public unsafe static PDFTRON.FDF.FDFDoc* ReleaseFdfDocAutoPtr(std.ai* self)
+    public unsafe static PDFTRON.FDF.FDFDoc* ReleaseFdfDocAutoPtr(std.FdfDocAutoPtr* self)
     {
         // The caller takes ownership of the returned pointer. The holder is cleared, so destroying
         // it later deletes nothing.
@@ -185,7 +185,7 @@ internal partial class Module
         *(int*)self = 0;
         return result;
     }
-    public unsafe static PDFTRON.Filters.Filter* ReleaseFilterAutoPtr(std.ac* self)
+    public unsafe static PDFTRON.Filters.Filter* ReleaseFilterAutoPtr(std.FilterAutoPtr* self)
     {
         PDFTRON.Filters.Filter* result = *(PDFTRON.Filters.Filter**)self;
         *(int*)self = 0;
@@ -202,15 +202,15 @@ internal partial class Module
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
     }
-    public unsafe static PDFTRON.SDF.Doc* ReleaseDocAutoPtr(std.ae* self)
+    public unsafe static PDFTRON.SDF.Doc* ReleaseDocAutoPtr(std.DocAutoPtr* self)
     {
         PDFTRON.SDF.Doc* result = *(PDFTRON.SDF.Doc**)self;
         *(int*)self = 0;
         return result;
     }
-    public unsafe static std.ag* FilterAutoPtrToRef(std.ac* self, std.ag* reference)
+    public unsafe static std.FilterAutoPtrRef* FilterAutoPtrToRef(std.FilterAutoPtr* self, std.FilterAutoPtrRef* reference)
     {
-        *(std.ac**)reference = self;
+        *(std.FilterAutoPtr**)reference = self;
         return reference;
     }
     public unsafe static void* DeleteFilterRWBase(PDFTRON.Filters.FilterRWBase* self, uint flags)
@@ -223,20 +223,20 @@ internal partial class Module
         return self;
     }
     [SpecialName]
-    public unsafe static an* PinByteBuffer(an* self, object o)
+    public unsafe static PinnedByteBuffer* PinByteBuffer(PinnedByteBuffer* self, object o)
     {
         GCHandle gCHandle = GCHandle.Alloc(o, GCHandleType.Pinned);
         IntPtr intPtr = GCHandle.ToIntPtr(gCHandle);
         *(int*)self = intPtr.ToInt32();
         return self;
     }
-    public unsafe static void UnpinByteBuffer(an* self)
+    public unsafe static void UnpinByteBuffer(PinnedByteBuffer* self)
     {
         GCHandle gCHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)self));
         gCHandle.Free();
         *(int*)self = 0;
     }
-    public unsafe static byte* ByteBufferPointer(an* self)
+    public unsafe static byte* ByteBufferPointer(PinnedByteBuffer* self)
     {
         IntPtr intPtr = ((GCHandle)new IntPtr(*(int*)self)).AddrOfPinnedObject();
         return (byte*)(void*)intPtr;
@@ -455,7 +455,7 @@ internal partial class Module
         *(int*)((nint)self + 4) = 0;
         return self;
     }
-    public unsafe static void* DeleteErrorDelegateHandle(bk* self, uint flags)
+    public unsafe static void* DeleteErrorDelegateHandle(ErrorDelegateHandle* self, uint flags)
     {
         // The handle is freed before the storage is deleted. Freeing it afterwards would read a
         // released block.
@@ -496,14 +496,14 @@ internal partial class Module
         }
     }
     [SpecialName]
-    public unsafe static std.av* ConstructByteVector(std.av* self)
+    public unsafe static std.ByteVector* ConstructByteVector(std.ByteVector* self)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
         return self;
     }
-    public unsafe static void DestroyByteVector(std.av* self)
+    public unsafe static void DestroyByteVector(std.ByteVector* self)
     {
         uint num = *(uint*)((nint)self + 4);
         if (num != 0)
@@ -514,11 +514,11 @@ internal partial class Module
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
     }
-    public unsafe static void ResizeByteVector(std.av* self, uint _Newsize)
+    public unsafe static void ResizeByteVector(std.ByteVector* self, uint _Newsize)
     {
         ResizeByteVector(self, _Newsize, 0);
     }
-    public unsafe static uint ByteVectorSize(std.av* self)
+    public unsafe static uint ByteVectorSize(std.ByteVector* self)
     {
         uint num = *(uint*)((nint)self + 4);
         // The size is end minus begin in bytes. An unallocated vector (null begin) reports 0.
@@ -536,34 +536,34 @@ internal partial class Module
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
     }
-    public unsafe static PDFTRON.PDF.Field* FieldIteratorCurrent(PDFTRON.Common.bn* self)
+    public unsafe static PDFTRON.PDF.Field* FieldIteratorCurrent(PDFTRON.Common.FieldIteratorBase* self)
     {
         return FieldIteratorCurrent((PDFTRON.PDF.FieldIterator*)self);
     }
-    public unsafe static PDFTRON.PDF.FieldIterator* FieldIteratorIncrement(PDFTRON.Common.bn* self)
+    public unsafe static PDFTRON.PDF.FieldIterator* FieldIteratorIncrement(PDFTRON.Common.FieldIteratorBase* self)
     {
         FieldIteratorIncrement((PDFTRON.PDF.FieldIterator*)self);
         return (PDFTRON.PDF.FieldIterator*)self;
     }
-    public unsafe static PDFTRON.PDF.FieldIterator* FieldIteratorPostIncrement(PDFTRON.Common.bn* self, int pos)
+    public unsafe static PDFTRON.PDF.FieldIterator* FieldIteratorPostIncrement(PDFTRON.Common.FieldIteratorBase* self, int pos)
     {
         FieldIteratorPostIncrement((PDFTRON.PDF.FieldIterator*)self, pos);
         return (PDFTRON.PDF.FieldIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool FieldIteratorCompare(PDFTRON.Common.bn* self, PDFTRON.PDF.FieldIterator* itr)
+    public unsafe static bool FieldIteratorCompare(PDFTRON.Common.FieldIteratorBase* self, PDFTRON.PDF.FieldIterator* itr)
     {
         return FieldIteratorCompare((PDFTRON.PDF.FieldIterator*)self, itr);
     }
     [SpecialName]
-    public unsafe static std.at* ConstructDoubleVector(std.at* self)
+    public unsafe static std.DoubleVector* ConstructDoubleVector(std.DoubleVector* self)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
         return self;
     }
-    public unsafe static void DestroyDoubleVector(std.at* self)
+    public unsafe static void DestroyDoubleVector(std.DoubleVector* self)
     {
         uint num = *(uint*)((nint)self + 4);
         if (num != 0)
@@ -574,11 +574,11 @@ internal partial class Module
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
     }
-    public unsafe static void ResizeDoubleVector(std.at* self, uint _Newsize)
+    public unsafe static void ResizeDoubleVector(std.DoubleVector* self, uint _Newsize)
     {
         ResizeDoubleVector(self, _Newsize, 0.0);
     }
-    public unsafe static uint DoubleVectorSize(std.at* self)
+    public unsafe static uint DoubleVectorSize(std.DoubleVector* self)
     {
         uint num = *(uint*)((nint)self + 4);
         // The byte span is shifted right by 3 to count 8-byte doubles. For example, a 40-byte span
@@ -586,66 +586,66 @@ internal partial class Module
         int result = ((num != 0) ? ((*(int*)((nint)self + 8) - (int)num) >> 3) : 0);
         return (uint)result;
     }
-    public unsafe static PDFTRON.PDF.Page* PageIteratorCurrent(PDFTRON.Common.bp* self)
+    public unsafe static PDFTRON.PDF.Page* PageIteratorCurrent(PDFTRON.Common.PageIteratorBase* self)
     {
         return PageIteratorCurrent((PDFTRON.PDF.PageIterator*)self);
     }
-    public unsafe static PDFTRON.PDF.PageIterator* PageIteratorIncrement(PDFTRON.Common.bp* self)
+    public unsafe static PDFTRON.PDF.PageIterator* PageIteratorIncrement(PDFTRON.Common.PageIteratorBase* self)
     {
         PageIteratorIncrement((PDFTRON.PDF.PageIterator*)self);
         return (PDFTRON.PDF.PageIterator*)self;
     }
-    public unsafe static PDFTRON.PDF.PageIterator* PageIteratorDecrement(PDFTRON.Common.bp* self)
+    public unsafe static PDFTRON.PDF.PageIterator* PageIteratorDecrement(PDFTRON.Common.PageIteratorBase* self)
     {
         PageIteratorDecrement((PDFTRON.PDF.PageIterator*)self);
         return (PDFTRON.PDF.PageIterator*)self;
     }
-    public unsafe static PDFTRON.PDF.PageIterator* PageIteratorPostIncrement(PDFTRON.Common.bp* self, int pos)
+    public unsafe static PDFTRON.PDF.PageIterator* PageIteratorPostIncrement(PDFTRON.Common.PageIteratorBase* self, int pos)
     {
         PageIteratorPostIncrement((PDFTRON.PDF.PageIterator*)self, pos);
         return (PDFTRON.PDF.PageIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool PageIteratorCompare(PDFTRON.Common.bp* self, PDFTRON.PDF.PageIterator* itr)
+    public unsafe static bool PageIteratorCompare(PDFTRON.Common.PageIteratorBase* self, PDFTRON.PDF.PageIterator* itr)
     {
         return PageIteratorCompare((PDFTRON.PDF.PageIterator*)self, itr);
     }
-    public unsafe static PDFTRON.PDF.CharData* CharIteratorCurrent(PDFTRON.Common.bq* self)
+    public unsafe static PDFTRON.PDF.CharData* CharIteratorCurrent(PDFTRON.Common.CharIteratorBase* self)
     {
         return CharIteratorCurrent((PDFTRON.PDF.CharIterator*)self);
     }
-    public unsafe static PDFTRON.PDF.CharIterator* CharIteratorIncrement(PDFTRON.Common.bq* self)
+    public unsafe static PDFTRON.PDF.CharIterator* CharIteratorIncrement(PDFTRON.Common.CharIteratorBase* self)
     {
         CharIteratorIncrement((PDFTRON.PDF.CharIterator*)self);
         return (PDFTRON.PDF.CharIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool CharIteratorCompare(PDFTRON.Common.bq* self, PDFTRON.PDF.CharIterator* itr)
+    public unsafe static bool CharIteratorCompare(PDFTRON.Common.CharIteratorBase* self, PDFTRON.PDF.CharIterator* itr)
     {
         return CharIteratorCompare((PDFTRON.PDF.CharIterator*)self, itr);
     }
-    public unsafe static int GSChangesIteratorCurrent(PDFTRON.Common.br* self)
+    public unsafe static int GSChangesIteratorCurrent(PDFTRON.Common.GSChangesIteratorBase* self)
     {
         return GSChangesIteratorCurrent((PDFTRON.PDF.GSChangesIterator*)self);
     }
-    public unsafe static PDFTRON.PDF.GSChangesIterator* GSChangesIteratorIncrement(PDFTRON.Common.br* self)
+    public unsafe static PDFTRON.PDF.GSChangesIterator* GSChangesIteratorIncrement(PDFTRON.Common.GSChangesIteratorBase* self)
     {
         GSChangesIteratorIncrement((PDFTRON.PDF.GSChangesIterator*)self);
         return (PDFTRON.PDF.GSChangesIterator*)self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool GSChangesIteratorCompare(PDFTRON.Common.br* self, PDFTRON.PDF.GSChangesIterator* itr)
+    public unsafe static bool GSChangesIteratorCompare(PDFTRON.Common.GSChangesIteratorBase* self, PDFTRON.PDF.GSChangesIterator* itr)
     {
         return GSChangesIteratorCompare((PDFTRON.PDF.GSChangesIterator*)self, itr);
     }
     [SpecialName]
-    public unsafe static std.ap* ConstructSecurityHandlerAutoPtr(std.ap* self, PDFTRON.SDF.SecurityHandler* _Ptr)
+    public unsafe static std.SecurityHandlerAutoPtr* ConstructSecurityHandlerAutoPtr(std.SecurityHandlerAutoPtr* self, PDFTRON.SDF.SecurityHandler* _Ptr)
     {
         *(PDFTRON.SDF.SecurityHandler**)self = _Ptr;
         return self;
     }
     [SpecialName]
-    public unsafe static std.ap* ConstructSecurityHandlerAutoPtr(std.ap* self, std.ap* _Right)
+    public unsafe static std.SecurityHandlerAutoPtr* ConstructSecurityHandlerAutoPtr(std.SecurityHandlerAutoPtr* self, std.SecurityHandlerAutoPtr* _Right)
     {
         // This is the same ownership transfer as for Doc: _Right gives up the handler and is left
         // null.
@@ -655,36 +655,36 @@ internal partial class Module
         return self;
     }
     [SpecialName]
-    public unsafe static std.aq* ConstructPageList(std.aq* self)
+    public unsafe static std.PageList* ConstructPageList(std.PageList* self)
     {
         *(void**)((nint)self + 4) = NewPageListHead(self);
         *(int*)((nint)self + 8) = 0;
         return self;
     }
-    public unsafe static void DestroyPageList(std.aq* self)
+    public unsafe static void DestroyPageList(std.PageList* self)
     {
         // ClearPageList frees every element node before the sentinel head itself is deleted.
         ClearPageList(self);
         delete((void*)(*(int*)((nint)self + 4)));
         *(int*)((nint)self + 4) = 0;
     }
-    public unsafe static std.aq.iterator* PageListBegin(std.aq* self, std.aq.iterator* iterator)
+    public unsafe static std.PageList.iterator* PageListBegin(std.PageList* self, std.PageList.iterator* iterator)
     {
         *(int*)iterator = *(int*)((nint)self + 4);
         return iterator;
     }
-    public unsafe static PDFTRON.PDF.Page* PageListIteratorValue(std.aq.iterator* self)
+    public unsafe static PDFTRON.PDF.Page* PageListIteratorValue(std.PageList.iterator* self)
     {
         // A node's value sits after its next and prev links, at offset 8.
         return (PDFTRON.PDF.Page*)(*(byte**)self + 8);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool PageListIteratorNotEqual(std.aq.const_iterator* self, std.aq.const_iterator* _Right)
+    public unsafe static bool PageListIteratorNotEqual(std.PageList.const_iterator* self, std.PageList.const_iterator* _Right)
     {
         bool result = ((*(int*)self != *(int*)_Right) ? true : false);
         return result;
     }
-    public unsafe static void DestroyFdfDocAutoPtr(std.ai* self)
+    public unsafe static void DestroyFdfDocAutoPtr(std.FdfDocAutoPtr* self)
     {
         PDFTRON.FDF.FDFDoc* ptr = *(PDFTRON.FDF.FDFDoc**)self;
         // A released (null) pointer is skipped. Otherwise the document is torn down by DestroyFdfDoc
@@ -695,7 +695,7 @@ internal partial class Module
             delete((void*)ptr);
         }
     }
-    public unsafe static void DestroyCharVector(std.aw* self)
+    public unsafe static void DestroyCharVector(std.CharVector* self)
     {
         uint num = *(uint*)((nint)self + 4);
         if (num != 0)
@@ -707,80 +707,80 @@ internal partial class Module
         *(int*)((nint)self + 12) = 0;
     }
     [SpecialName]
-    public unsafe static std.ay* ConstructBitmapAutoPtr(std.ay* self, Gdiplus.Bitmap* _Ptr)
+    public unsafe static std.BitmapAutoPtr* ConstructBitmapAutoPtr(std.BitmapAutoPtr* self, Gdiplus.Bitmap* _Ptr)
     {
         *(Gdiplus.Bitmap**)self = _Ptr;
         return self;
     }
-    public unsafe static Gdiplus.Bitmap* BitmapAutoPtrGet(std.ay* self)
+    public unsafe static Gdiplus.Bitmap* BitmapAutoPtrGet(std.BitmapAutoPtr* self)
     {
         return *(Gdiplus.Bitmap**)self;
     }
     [SpecialName]
-    public unsafe static std.ba* ConstructByteArrayPtr(std.ba* self, byte* _Ptr)
+    public unsafe static std.ByteArrayPtr* ConstructByteArrayPtr(std.ByteArrayPtr* self, byte* _Ptr)
     {
         *(byte**)self = _Ptr;
         return self;
     }
-    public unsafe static void DestroyByteArrayPtr(std.ba* self)
+    public unsafe static void DestroyByteArrayPtr(std.ByteArrayPtr* self)
     {
         // The array holder always deletes what it holds. Storing the same pointer in two holders
         // deletes it twice.
         delete((void*)(*(int*)self));
     }
-    public unsafe static byte* ByteArrayPtrGet(std.ba* self)
+    public unsafe static byte* ByteArrayPtrGet(std.ByteArrayPtr* self)
     {
         return *(byte**)self;
     }
     [SpecialName]
-    public unsafe static std.bb* ConstructUShortArrayPtr(std.bb* self, ushort* _Ptr)
+    public unsafe static std.UShortArrayPtr* ConstructUShortArrayPtr(std.UShortArrayPtr* self, ushort* _Ptr)
     {
         *(ushort**)self = _Ptr;
         return self;
     }
-    public unsafe static void DestroyUShortArrayPtr(std.bb* self)
+    public unsafe static void DestroyUShortArrayPtr(std.UShortArrayPtr* self)
     {
         delete((void*)(*(int*)self));
     }
-    public unsafe static ushort* UShortArrayPtrGet(std.bb* self)
+    public unsafe static ushort* UShortArrayPtrGet(std.UShortArrayPtr* self)
     {
         return *(ushort**)self;
     }
     [SpecialName]
-    public unsafe static std.bc* ConstructDoubleArrayPtr(std.bc* self, double* _Ptr)
+    public unsafe static std.DoubleArrayPtr* ConstructDoubleArrayPtr(std.DoubleArrayPtr* self, double* _Ptr)
     {
         *(double**)self = _Ptr;
         return self;
     }
-    public unsafe static void DestroyDoubleArrayPtr(std.bc* self)
+    public unsafe static void DestroyDoubleArrayPtr(std.DoubleArrayPtr* self)
     {
         delete((void*)(*(int*)self));
     }
-    public unsafe static double* DoubleArrayPtrGet(std.bc* self)
+    public unsafe static double* DoubleArrayPtrGet(std.DoubleArrayPtr* self)
     {
         return *(double**)self;
     }
     [SpecialName]
-    public unsafe static bh* PinStringBuffer(bh* self, object o)
+    public unsafe static PinnedStringBuffer* PinStringBuffer(PinnedStringBuffer* self, object o)
     {
         GCHandle gCHandle = GCHandle.Alloc(o, GCHandleType.Pinned);
         IntPtr intPtr = GCHandle.ToIntPtr(gCHandle);
         *(int*)self = intPtr.ToInt32();
         return self;
     }
-    public unsafe static void UnpinStringBuffer(bh* self)
+    public unsafe static void UnpinStringBuffer(PinnedStringBuffer* self)
     {
         GCHandle gCHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)self));
         gCHandle.Free();
         *(int*)self = 0;
     }
-    public unsafe static sbyte* StringBufferPointer(bh* self)
+    public unsafe static sbyte* StringBufferPointer(PinnedStringBuffer* self)
     {
         IntPtr intPtr = ((GCHandle)new IntPtr(*(int*)self)).AddrOfPinnedObject();
         return (sbyte*)(void*)intPtr;
     }
     [SpecialName]
-    public unsafe static bk* ConstructErrorDelegateHandle(bk* self, pdftron.PDF.PDFViewErrorDelegate t)
+    public unsafe static ErrorDelegateHandle* ConstructErrorDelegateHandle(ErrorDelegateHandle* self, pdftron.PDF.PDFViewErrorDelegate t)
     {
         // This is a normal (unpinned) handle. It keeps the delegate alive while native code holds
         // only the handle value, and it stays valid after the GC moves the object.
@@ -789,13 +789,13 @@ internal partial class Module
         *(int*)self = intPtr.ToInt32();
         return self;
     }
-    public unsafe static void DestroyErrorDelegateHandle(bk* self)
+    public unsafe static void DestroyErrorDelegateHandle(ErrorDelegateHandle* self)
     {
         GCHandle gCHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)self));
         gCHandle.Free();
         *(int*)self = 0;
     }
-    public unsafe static bk* AssignErrorDelegateHandle(bk* self, bk* other)
+    public unsafe static ErrorDelegateHandle* AssignErrorDelegateHandle(ErrorDelegateHandle* self, ErrorDelegateHandle* other)
     {
         // The delegate is read from the other handle and stored as the target of this handle. Each
         // holder keeps its own handle, so freeing one does not invalidate the other.
@@ -804,7 +804,7 @@ internal partial class Module
         target.Target = pDFViewErrorDelegate;
         return self;
     }
-    public unsafe static void TidyByteVector(std.av* self)
+    public unsafe static void TidyByteVector(std.ByteVector* self)
     {
         uint num = *(uint*)((nint)self + 4);
         if (num != 0)
@@ -826,7 +826,7 @@ internal partial class Module
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
     }
-    public unsafe static void TidyDoubleVector(std.at* self)
+    public unsafe static void TidyDoubleVector(std.DoubleVector* self)
     {
         uint num = *(uint*)((nint)self + 4);
         if (num != 0)
@@ -837,19 +837,19 @@ internal partial class Module
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
     }
-    public unsafe static PDFTRON.SDF.SecurityHandler* ReleaseSecurityHandlerAutoPtr(std.ap* self)
+    public unsafe static PDFTRON.SDF.SecurityHandler* ReleaseSecurityHandlerAutoPtr(std.SecurityHandlerAutoPtr* self)
     {
         PDFTRON.SDF.SecurityHandler* result = *(PDFTRON.SDF.SecurityHandler**)self;
         *(int*)self = 0;
         return result;
     }
-    public unsafe static void TidyPageList(std.aq* self)
+    public unsafe static void TidyPageList(std.PageList* self)
     {
         ClearPageList(self);
         delete((void*)(*(int*)((nint)self + 4)));
         *(int*)((nint)self + 4) = 0;
     }
-    public unsafe static uint CharVectorSize(std.aw* self)
+    public unsafe static uint CharVectorSize(std.CharVector* self)
     {
         uint num = *(uint*)((nint)self + 4);
         // Elements are one byte each, so the size is the byte span. For example, begin 0x1000 and
@@ -857,42 +857,42 @@ internal partial class Module
         int result = ((num != 0) ? (*(int*)((nint)self + 8) - (int)num) : 0);
         return (uint)result;
     }
-    public unsafe static byte* FillByteVector(std.av* self, byte* _Ptr, uint _Count, byte* _Val)
+    public unsafe static byte* FillByteVector(std.ByteVector* self, byte* _Ptr, uint _Count, byte* _Val)
     {
         std._Scalar_ptr_iterator_tag whatWasPassed = default(std._Scalar_ptr_iterator_tag);
-        UninitializedFill(_Ptr, _Count, _Val, (std.bl*)self, whatWasPassed);
+        UninitializedFill(_Ptr, _Count, _Val, (std.ByteAllocator*)self, whatWasPassed);
         // Returns the position just past the filled range. For example, _Ptr + 4 when _Count is 4.
         return _Ptr + _Count;
     }
-    public unsafe static double* FillDoubleVector(std.at* self, double* _Ptr, uint _Count, double* _Val)
+    public unsafe static double* FillDoubleVector(std.DoubleVector* self, double* _Ptr, uint _Count, double* _Val)
     {
         std._Scalar_ptr_iterator_tag whatWasPassed = default(std._Scalar_ptr_iterator_tag);
-        UninitializedFill(_Ptr, _Count, _Val, (std.bo*)self, whatWasPassed);
+        UninitializedFill(_Ptr, _Count, _Val, (std.DoubleAllocator*)self, whatWasPassed);
         return _Ptr + _Count;
     }
-    public unsafe static sbyte* FillCharVector(std.aw* self, sbyte* _Ptr, uint _Count, sbyte* _Val)
+    public unsafe static sbyte* FillCharVector(std.CharVector* self, sbyte* _Ptr, uint _Count, sbyte* _Val)
     {
         std._Scalar_ptr_iterator_tag whatWasPassed = default(std._Scalar_ptr_iterator_tag);
-        UninitializedFill(_Ptr, _Count, _Val, (std.ab*)self, whatWasPassed);
+        UninitializedFill(_Ptr, _Count, _Val, (std.CharAllocator*)self, whatWasPassed);
         return _Ptr + _Count;
     }
     [SpecialName]
-    public unsafe static std.bt._Node* ConstructPageListNode(std.bt._Node* self, std.bt._Node* _Nextarg, std.bt._Node* _Prevarg, PDFTRON.PDF.Page* _Myvalarg)
+    public unsafe static std.PageListBase._Node* ConstructPageListNode(std.PageListBase._Node* self, std.PageListBase._Node* _Nextarg, std.PageListBase._Node* _Prevarg, PDFTRON.PDF.Page* _Myvalarg)
     {
-        *(std.bt._Node**)self = _Nextarg;
-        *(std.bt._Node**)((nint)self + 4) = _Prevarg;
+        *(std.PageListBase._Node**)self = _Nextarg;
+        *(std.PageListBase._Node**)((nint)self + 4) = _Prevarg;
         // The Page is constructed in place from _Myvalarg at offset 8, after the links are set.
         ConstructPage((PDFTRON.PDF.Page*)((nint)self + 8), _Myvalarg);
         return self;
     }
-    public unsafe static std.bd* DoubleArrayPtrToRef(std.bc* self, std.bd* reference)
+    public unsafe static std.DoubleArrayPtrRef* DoubleArrayPtrToRef(std.DoubleArrayPtr* self, std.DoubleArrayPtrRef* reference)
     {
-        *(std.bc**)reference = self;
+        *(std.DoubleArrayPtr**)reference = self;
         return reference;
     }
-    public unsafe static byte* CopyByteRange(std.av* self, byte* _First, byte* _Last, byte* _Ptr)
+    public unsafe static byte* CopyByteRange(std.ByteVector* self, byte* _First, byte* _Last, byte* _Ptr)
     {
         std._Scalar_ptr_iterator_tag whatWasPassed = default(std._Scalar_ptr_iterator_tag);
-        return UninitializedCopy(_First, _Last, _Ptr, (std.bl*)self, whatWasPassed);
+        return UninitializedCopy(_First, _Last, _Ptr, (std.ByteAllocator*)self, whatWasPassed);
     }
 }

@@ -18,7 +18,7 @@ namespace pdftron.PDF
 		internal bool _panning;
 		internal int _ms_cur_x;
 		internal int _ms_cur_y;
-		internal unsafe bk* _gcroot_error_proc;
+		internal unsafe ErrorDelegateHandle* _gcroot_error_proc;
 		internal bool disposed;
 
 		/// <summary>
@@ -47,8 +47,8 @@ namespace pdftron.PDF
 		/// </summary>
 		public unsafe void SetErrorReportHandler(PDFViewErrorDelegate error_proc)
 		{
-			bk* errorproc = _gcroot_error_proc; if (errorproc != null) Module.DeleteErrorDelegateHandle(errorproc, (uint)1);
-			_gcroot_error_proc = (error_proc != null) ? Module.ConstructErrorDelegateHandle(Module.New<bk>(), error_proc) : null;
+			ErrorDelegateHandle* errorproc = _gcroot_error_proc; if (errorproc != null) Module.DeleteErrorDelegateHandle(errorproc, 1);
+			_gcroot_error_proc = (error_proc != null) ? Module.ConstructErrorDelegateHandle(Module.New<ErrorDelegateHandle>(), error_proc) : null;
 			Module.PDFViewSetErrorProc(mp_imp, Module.OnPDFViewError, _gcroot_error_proc);
 		}
 
@@ -81,7 +81,7 @@ namespace pdftron.PDF
 					Dispose();
 
 					if (Module.s_terminated == 0) {
-						bk* errorproc = _gcroot_error_proc; if (errorproc != null) Module.DeleteErrorDelegateHandle(errorproc, (uint)1);
+						ErrorDelegateHandle* errorproc = _gcroot_error_proc; if (errorproc != null) Module.DeleteErrorDelegateHandle(errorproc, 1);
 					}
 				}
 
