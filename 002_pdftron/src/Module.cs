@@ -92,10 +92,10 @@ internal partial class Module
         // The embedded vector starts at offset 16. Its begin pointer at +4 owns the storage, and
         // begin, end and capacity are zeroed so a second destroy frees nothing.
         PDFTRON.FDF.FDFFieldIterator* ptr = (PDFTRON.FDF.FDFFieldIterator*)((nint)self + 16);
-        uint num = *(uint*)((nint)ptr + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)ptr + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)ptr + 4) = 0;
         *(int*)((nint)ptr + 8) = 0;
@@ -109,10 +109,10 @@ internal partial class Module
     }
     public unsafe static void DestroyVectorAj(std.aj* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -193,10 +193,10 @@ internal partial class Module
     }
     public unsafe static void TidyVectorAj(std.aj* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -264,10 +264,10 @@ internal partial class Module
     public unsafe static void DestroyPageIterator(PDFTRON.PDF.PageIterator* self)
     {
         PDFTRON.PDF.PageIterator* ptr = (PDFTRON.PDF.PageIterator*)((nint)self + 4);
-        uint num = *(uint*)ptr;
-        if (num != 0)
+        uint begin = *(uint*)ptr;
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)ptr = 0;
         *(int*)((nint)self + 8) = 0;
@@ -343,10 +343,10 @@ internal partial class Module
     public unsafe static void DestroyUnicodeArray(PDFTRON.PDF.UnicodeArray* self)
     {
         PDFTRON.PDF.UnicodeArray* ptr = (PDFTRON.PDF.UnicodeArray*)((nint)self + 4);
-        uint num = *(uint*)ptr;
-        if (num != 0)
+        uint begin = *(uint*)ptr;
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)ptr = 0;
         *(int*)((nint)self + 8) = 0;
@@ -409,10 +409,10 @@ internal partial class Module
     public unsafe static void DestroyBorderStyle(PDFTRON.PDF.Annot.BorderStyle* self)
     {
         PDFTRON.PDF.Annot.BorderStyle* ptr = (PDFTRON.PDF.Annot.BorderStyle*)((nint)self + 12);
-        uint num = *(uint*)((nint)ptr + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)ptr + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)ptr + 4) = 0;
         *(int*)((nint)ptr + 8) = 0;
@@ -443,9 +443,9 @@ internal partial class Module
         // ConstructErrorDelegateHandle.
         if (data != null)
         {
-            string message2 = new string(message);
+            string text = new string(message);
             IntPtr intPtr = new IntPtr(*(int*)data);
-            ((pdftron.PDF.PDFViewErrorDelegate)((GCHandle)intPtr).Target).Invoke(message2);
+            ((pdftron.PDF.PDFViewErrorDelegate)((GCHandle)intPtr).Target).Invoke(text);
         }
     }
     [SpecialName]
@@ -505,10 +505,10 @@ internal partial class Module
     }
     public unsafe static void DestroyByteVector(std.ByteVector* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -520,17 +520,17 @@ internal partial class Module
     }
     public unsafe static uint ByteVectorSize(std.ByteVector* self)
     {
-        uint num = *(uint*)((nint)self + 4);
+        uint begin = *(uint*)((nint)self + 4);
         // The size is end minus begin in bytes. An unallocated vector (null begin) reports 0.
-        int result = ((num != 0) ? (*(int*)((nint)self + 8) - (int)num) : 0);
+        int result = ((begin != 0) ? (*(int*)((nint)self + 8) - (int)begin) : 0);
         return (uint)result;
     }
     public unsafe static void DestroyVectorBm(std.bm* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -565,10 +565,10 @@ internal partial class Module
     }
     public unsafe static void DestroyDoubleVector(std.DoubleVector* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -580,10 +580,10 @@ internal partial class Module
     }
     public unsafe static uint DoubleVectorSize(std.DoubleVector* self)
     {
-        uint num = *(uint*)((nint)self + 4);
+        uint begin = *(uint*)((nint)self + 4);
         // The byte span is shifted right by 3 to count 8-byte doubles. For example, a 40-byte span
         // gives 5 elements.
-        int result = ((num != 0) ? ((*(int*)((nint)self + 8) - (int)num) >> 3) : 0);
+        int result = ((begin != 0) ? ((*(int*)((nint)self + 8) - (int)begin) >> 3) : 0);
         return (uint)result;
     }
     public unsafe static PDFTRON.PDF.Page* PageIteratorCurrent(PDFTRON.Common.PageIteratorBase* self)
@@ -697,10 +697,10 @@ internal partial class Module
     }
     public unsafe static void DestroyCharVector(std.CharVector* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -799,17 +799,17 @@ internal partial class Module
     {
         // The delegate is read from the other handle and stored as the target of this handle. Each
         // holder keeps its own handle, so freeing one does not invalidate the other.
-        pdftron.PDF.PDFViewErrorDelegate pDFViewErrorDelegate = (pdftron.PDF.PDFViewErrorDelegate)((GCHandle)new IntPtr(*(int*)other)).Target;
+        pdftron.PDF.PDFViewErrorDelegate errorDelegate = (pdftron.PDF.PDFViewErrorDelegate)((GCHandle)new IntPtr(*(int*)other)).Target;
         GCHandle target = (GCHandle)new IntPtr(*(int*)self);
-        target.Target = pDFViewErrorDelegate;
+        target.Target = errorDelegate;
         return self;
     }
     public unsafe static void TidyByteVector(std.ByteVector* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -817,10 +817,10 @@ internal partial class Module
     }
     public unsafe static void TidyVectorBm(std.bm* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -828,10 +828,10 @@ internal partial class Module
     }
     public unsafe static void TidyDoubleVector(std.DoubleVector* self)
     {
-        uint num = *(uint*)((nint)self + 4);
-        if (num != 0)
+        uint begin = *(uint*)((nint)self + 4);
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -851,10 +851,10 @@ internal partial class Module
     }
     public unsafe static uint CharVectorSize(std.CharVector* self)
     {
-        uint num = *(uint*)((nint)self + 4);
+        uint begin = *(uint*)((nint)self + 4);
         // Elements are one byte each, so the size is the byte span. For example, begin 0x1000 and
         // end 0x1010 give 16.
-        int result = ((num != 0) ? (*(int*)((nint)self + 8) - (int)num) : 0);
+        int result = ((begin != 0) ? (*(int*)((nint)self + 8) - (int)begin) : 0);
         return (uint)result;
     }
     public unsafe static byte* FillByteVector(std.ByteVector* self, byte* _Ptr, uint _Count, byte* _Val)
