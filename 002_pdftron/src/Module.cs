@@ -681,8 +681,7 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe static bool PageListIteratorNotEqual(std.PageList.const_iterator* self, std.PageList.const_iterator* _Right)
     {
-        bool result = ((*(int*)self != *(int*)_Right) ? true : false);
-        return result;
+        return *(int*)self != *(int*)_Right;
     }
     public unsafe static void DestroyFdfDocAutoPtr(std.FdfDocAutoPtr* self)
     {

@@ -598,7 +598,7 @@ public partial class CharIterator
 	{
 		// Mirrors operator== case by case, so l != r is always the negation of l == r, including
 		// when either side is null.
-		if((Object) l == null) return (Object) r != null ? true : false;
+		if((Object) l == null) return (Object) r != null;
 		
 		if((Object) r == null) return true;
 		
@@ -646,7 +646,7 @@ public partial class GSChangesIterator
 	public static bool operator!= (GSChangesIterator l, GSChangesIterator r)
 	{
 		// Kept as the exact negation of operator== above.
-		if((Object) l == null) return (Object) r != null ? true : false;
+		if((Object) l == null) return (Object) r != null;
 		
 		if((Object) r == null) return true;
 		
@@ -1368,7 +1368,7 @@ public static FileSpec Create(pdftron.SDF.Doc doc, System.String path) { return 
 		// Module.FileSpecEquals, and it is given their native pointers, not the wrapper
 		// references.
 		if((Object) l == null)
-			return (Object) r == null ? true : false;
+			return (Object) r == null;
 		
 		if((Object) r == null)
 			return false;
@@ -1383,7 +1383,7 @@ public static FileSpec Create(pdftron.SDF.Doc doc, System.String path) { return 
 	public unsafe static bool operator!=(FileSpec l, FileSpec r) {
 		// Kept as the exact negation of operator== above, null cases included.
 		if((Object) l == null)
-			return (Object) r != null ? true : false;
+			return (Object) r != null;
 		
 		if((Object) r == null)
 			return true;
@@ -1528,7 +1528,7 @@ public partial class Action
 		// Same shape as the FileSpec operator: null checks on the wrappers, then
 		// Module.ActionEquals on the two native pointers.
 		if((Object) l == null)
-			return (Object) r == null ? true : false;
+			return (Object) r == null;
 		
 		if((Object) r == null) 
 			return false;
@@ -1541,7 +1541,7 @@ public partial class Action
 	public static unsafe bool operator!=(Action l, Action r) {
 		// Kept as the exact negation of operator== above.
 		if((Object) l == null) 
-			return (Object) r != null ? true : false;
+			return (Object) r != null;
 
 		if((Object) r == null)
 			return true;
@@ -1601,7 +1601,7 @@ public partial class Bookmark
 	{
 		// Null checks on the wrappers first; only non-null pairs reach Module.BookmarkEquals.
 		if ((Object) l == null) 
-			return (Object) r == null ? true : false;
+			return (Object) r == null;
 		
 		if ((Object) r == null) 
 			return false;
@@ -1615,7 +1615,7 @@ public partial class Bookmark
 	public static unsafe bool operator!=(Bookmark l, Bookmark r) 
 	{
 		if((Object) l == null) 
-			return (Object) r != null ? true : false;
+			return (Object) r != null;
 		
 		if((Object) r == null)
 			return true;
@@ -1829,7 +1829,7 @@ public partial class Annot
 	{
 		// Null checks on the wrappers first; only non-null pairs reach Module.AnnotEquals.
 		if((Object) l == null)
-			return (Object) r == null ? true : false;
+			return (Object) r == null;
 		
 		if((Object) r == null) 
 			return false;
@@ -1845,7 +1845,7 @@ public partial class Annot
 	{
 		// Kept as the exact negation of operator== above.
 		if((Object) l == null) 
-			return (Object) r != null ? true : false;
+			return (Object) r != null;
 		
 		if((Object) r == null)
 			return true;
