@@ -7,7 +7,7 @@ using pdftron.Filters;
 using pdftron.PDF;
 using pdftron.SDF;
 
-// Plays the caller's part once for each job of the two libraries and prints what came back.
+// Plays the caller's part once for each use of the two libraries and prints what came back.
 static class Program
 {
 	static int Main(string[] args)

@@ -1,7 +1,7 @@
 // Stand-in for the C and C++ runtime that the native engine was built with, and for the Win32 calls
 // that the viewer makes. The C++ library calls keep the 32-bit layout that Module's helpers read
-// (pointers stored as ints); no job reaches them. Under Mono a window handle is the control's Handle,
-// and only its low 32 bits count, as on Windows.
+// (pointers stored as ints); only helpers that nothing calls reach them. Under Mono a window handle is
+// the control's Handle, and only its low 32 bits count, as on Windows.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
